@@ -73,6 +73,7 @@ namespace Dbasic {
 		public System.Collections.Hashtable htStreams = new System.Collections.Hashtable();
 		public System.Threading.Thread tdRunning;
 		public System.Exception lastError;
+		public static System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
 
 		/// <summary>
 		/// Returns true when the program is quitting or the user chose not to continue, false when
@@ -163,13 +164,14 @@ namespace Dbasic {
 				cPPC = "true";
 				// CodeBase is a URI; removing the six characters of "file:\" turns it into a plain
 				// directory path. cPPC stays "true" only on Windows CE or when the path has no
-				// file prefix.
+				// file prefix. On Mono the prefix is "file:/", and removing "file:" leaves cPPC as it is.
 				if (b4pdir.StartsWith(@"file:\")) {
 					b4pdir = b4pdir.Remove(0,6);
 					if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE) {
 						cPPC = "false";
 					}
 				}
+				if (b4pdir.StartsWith("file:/")) b4pdir = b4pdir.Remove(0,5);
 				var__main_args = args;
 				initialize();
 				_globals();
