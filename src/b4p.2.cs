@@ -372,7 +372,7 @@ return "";
 }
 
 /// <summary>
-/// Builds the 40-column maze. Row 1 is the text from v[60]. The maze only lines up if that text is
+/// Builds the 40-column maze. Row 2 is the text from v[60]. The maze only lines up if that text is
 /// exactly 40 characters, since the 25 rows must total the 1000 cells copied below.
 /// </summary>
 private string __main_resetmap(){
@@ -409,6 +409,7 @@ var__main_map += "          #        #   #  #   #         ";
 var__main_map += "          #####################         ";
 var__main_map += "                                        ";
 var__main_map += "             NIGHTMARE PARK             ";
+var__main_map += "                                        ";
 var__main_map += "                                        ";
 var__main_las = "0";
 last = 999;
