@@ -79,14 +79,12 @@ namespace Dbasic
 						var__main_gama = "3";
 						var__main_gamb = "3";
 					}
-					// The bounded rolls here are overwritten at 84–85 before use, so the choice
-					// between phrases 85 and 86 does not change the dice shown or the outcome.
+					// The choice between phrases 85 and 86 bounds each die: 1 to 6 for higher, 1 to 3
+					// for lower.
 					var__main_gama = rnd.Next(1, (int)(AsNumber(var__main_gama) + 1d)).ToString(cul);
 					var__main_gamb = rnd.Next(1, (int)(AsNumber(var__main_gamb) + 1d)).ToString(cul);
 					__main_cls();
 					__main_message(Phrase(75), "1", "2", "0");
-					var__main_gama = rnd.Next(1, 7).ToString(cul);
-					var__main_gamb = rnd.Next(1, 7).ToString(cul);
 					__main_message(var__main_gama + Phrase(72), "5", "4", "0");
 					__main_delay("1");
 					__main_message(var__main_gamb, "0", "0", "0");

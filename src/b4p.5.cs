@@ -421,9 +421,8 @@ namespace Dbasic
 					}
 				}
 				while ((var__main_y1 == "" ? 0 : double.Parse(var__main_y1, cul)) > 10);
-				// This roll, 1..15, decides the mini-game. It replaces the value left by the loop
-				// above, so only this x selects the outcome. 10 returns to start, not a mini-game.
-				var__main_x = rnd.Next(1, 16).ToString(cul);
+				// The roll above, 1..15, decides the mini-game. 10 returns to start, not a
+				// mini-game, and is rolled again once more than 10 moves were made.
 				if (LCompareEqual(var__main_x, "1")) {
 					__main_deathrays();
 				}

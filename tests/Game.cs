@@ -84,7 +84,11 @@ namespace NightmarePark.Tests
 		// a message box on the way fails the test with its text.
 		public void Ui(Action action)
 		{
-			IAsyncResult done = Begin(action);
+			Finish(Begin(action));
+		}
+
+		public void Finish(IAsyncResult started)
+		{
 			WaitFor(() =>
 			{
 				Form box = MessageBox();
@@ -92,7 +96,7 @@ namespace NightmarePark.Tests
 				{
 					throw new InvalidOperationException("message box: " + Text(box));
 				}
-				return done.IsCompleted;
+				return started.IsCompleted;
 			}, "the sub to return", 180);
 		}
 
@@ -101,9 +105,24 @@ namespace NightmarePark.Tests
 			Ui(() => Control<Button>(button).PerformClick());
 		}
 
+		// Presses the letter buttons b01 (A) ... b26 (Z), or while the digits are shown b01 (0) ... b10 (9).
+		public void Press(string keys)
+		{
+			foreach (char key in keys)
+			{
+				int index = char.IsDigit(key) ? key - '0' : key - 'A';
+				Click("b" + (index + 1).ToString("00"));
+			}
+		}
+
 		public void Tap(int x, int y)
 		{
-			Ui(() => Raise("OnMouseUp", Form, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)));
+			Finish(BeginTap(x, y));
+		}
+
+		public IAsyncResult BeginTap(int x, int y)
+		{
+			return Begin(() => Raise("OnMouseUp", Form, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)));
 		}
 
 		public static void Raise(string method, Control control, EventArgs e)
