@@ -137,13 +137,8 @@ namespace NightmarePark.Tests
 			string text = Text(box);
 			box.Invoke((Action)(() =>
 			{
-				foreach (Control child in box.Controls)
-				{
-					if (child is Button && ((Button)child).DialogResult == answer)
-					{
-						((Button)child).PerformClick();
-					}
-				}
+				box.DialogResult = answer;
+				box.Close();
 			}));
 			WaitFor(() => MessageBox() != box, "the message box to close");
 			return text;
@@ -188,6 +183,10 @@ namespace NightmarePark.Tests
 			{
 				try
 				{
+					if (MessageBox() != null)
+					{
+						Answer(DialogResult.No);
+					}
 					Form.BeginInvoke((Action)(() => Form.Close()));
 				}
 				catch (InvalidOperationException)

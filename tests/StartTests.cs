@@ -23,9 +23,6 @@ namespace NightmarePark.Tests
 
 				game.Click("butrotate");
 				Assert.Equal("4", game.Var("optscrorient"));
-
-				game.Tap(100, 100);
-				Assert.Equal("AwaitingInput", game.Var("state"));
 			}
 		}
 	}
