@@ -113,9 +113,10 @@ namespace Dbasic.EnhancedControls {
 			Rectangle clip = e.ClipRectangle;
 			e.Graphics.DrawImage(backLayer, clip, clip, GraphicsUnit.Pixel);
 			if (ForeLayer) {
-				ImageAttributes transparent = new ImageAttributes();
-				transparent.SetColorKey(program.transColor, program.transColor);
-				e.Graphics.DrawImage(foreLayer, clip, clip.X, clip.Y, clip.Width, clip.Height, GraphicsUnit.Pixel, transparent);
+				using (ImageAttributes transparent = new ImageAttributes()) {
+					transparent.SetColorKey(program.transColor, program.transColor);
+					e.Graphics.DrawImage(foreLayer, clip, clip.X, clip.Y, clip.Width, clip.Height, GraphicsUnit.Pixel, transparent);
+				}
 			}
 			base.OnPaint(e);
 		}
