@@ -20,18 +20,15 @@ namespace NightmarePark.Tests
 		public readonly CEnhancedForm Form;
 		private readonly Thread thread;
 
-		public Game(bool toTitle = true)
+		public Game()
 		{
 			thread = new Thread(() => typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(Program, new object[] { new string[0] }));
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.IsBackground = true;
 			thread.Start();
 			Form = WaitFor(() => (CEnhancedForm)Field("__main_form1"), "the game's form");
-			if (toTitle)
-			{
-				WaitFor(() => Var("state") == "Title" && Var("acceptnav") == "true" && Field("shownForm") != null, "the title screen");
-				Ui(() => { });
-			}
+			WaitFor(() => Var("state") == "Title" && Var("acceptnav") == "true" && Field("shownForm") != null, "the title screen");
+			Ui(() => { });
 		}
 
 		public static T WaitFor<T>(Func<T> probe, string what, int seconds = 60) where T : class
@@ -102,7 +99,12 @@ namespace NightmarePark.Tests
 
 		public void Click(string button)
 		{
-			Ui(() => Control<Button>(button).PerformClick());
+			Finish(BeginClick(button));
+		}
+
+		public IAsyncResult BeginClick(string button)
+		{
+			return Begin(() => Control<Button>(button).PerformClick());
 		}
 
 		// Presses the letter buttons b01 (A) ... b26 (Z), or while the digits are shown b01 (0) ... b10 (9).

@@ -92,7 +92,7 @@ namespace NightmarePark.Tests
 			using (Game game = new Game())
 			{
 				Control about = game.Control<Control>("about");
-				IAsyncResult pressed = game.Begin(() => game.Control<Button>("butinfo").PerformClick());
+				IAsyncResult pressed = game.BeginClick("butinfo");
 				Assert.StartsWith("v1.04", game.Answer(DialogResult.OK));
 				game.Finish(pressed);
 				Assert.True(about.Visible);
@@ -102,7 +102,7 @@ namespace NightmarePark.Tests
 				game.Ui(() => Game.Raise("OnClick", about, EventArgs.Empty));
 				Assert.False(about.Visible);
 
-				pressed = game.Begin(() => game.Control<Button>("butinfo").PerformClick());
+				pressed = game.BeginClick("butinfo");
 				game.Answer(DialogResult.OK);
 				game.Finish(pressed);
 				game.Click("butinfo");
@@ -118,13 +118,13 @@ namespace NightmarePark.Tests
 			using (Game game = new Game())
 			{
 				game.Click("butrotate");
-				IAsyncResult pressed = game.Begin(() => game.Control<Button>("butexit").PerformClick());
+				IAsyncResult pressed = game.BeginClick("butexit");
 				Assert.Equal("Are you sure you wish to exit?", game.Answer(DialogResult.No));
 				game.Finish(pressed);
 				Assert.False(game.Ended);
 				Assert.Equal(4, Orientation(game));
 
-				game.Begin(() => game.Control<Button>("butexit").PerformClick());
+				game.BeginClick("butexit");
 				game.Answer(DialogResult.Yes);
 				game.WaitForEnd();
 				Assert.Equal(1, Orientation(game));
@@ -142,7 +142,7 @@ namespace NightmarePark.Tests
 			{
 				using (Game game = new Game())
 				{
-					IAsyncResult pressed = game.Begin(() => game.Control<Button>("butlang").PerformClick());
+					IAsyncResult pressed = game.BeginClick("butlang");
 					Assert.StartsWith("An error occurred on sub __main_saveoptionstofile.", game.Answer(DialogResult.Yes));
 					game.Finish(pressed);
 					game.Tap(320, 200);
@@ -150,7 +150,7 @@ namespace NightmarePark.Tests
 				}
 				using (Game game = new Game())
 				{
-					game.Begin(() => game.Control<Button>("butlang").PerformClick());
+					game.BeginClick("butlang");
 					game.Answer(DialogResult.No);
 					game.WaitForEnd();
 				}
