@@ -545,16 +545,16 @@ handleError = true;
 }
 
 if (!handleError) {
-// isFile stays "N" until the first ReadLine succeeds. If opening the file threw, the cleanup below
+// isFile stays "N" until the file is open and registered. If opening the file threw, the cleanup below
 // does not touch htStreams.
 isFile = "N";
 resumePoint = 1;
 // If "_main_inir" were still registered from an earlier failed read, Add would throw here. That is
 // why both exits remove the key.
 htStreams.Add("_main_inir", new CStreamReader(System.IO.Path.Combine(b4pdir, b4pdir + "\\npark.ini"), System.Text.Encoding.ASCII));
+isFile = "Y";
 headerRaw = ((System.IO.StreamReader)htStreams["_main_inir"]).ReadLine();
 header = headerRaw ?? "@eof@";
-isFile = "Y";
 orientRaw = ((System.IO.StreamReader)htStreams["_main_inir"]).ReadLine();
 var__main_optscrorient = orientRaw ?? "@eof@";
 langRaw = ((System.IO.StreamReader)htStreams["_main_inir"]).ReadLine();
