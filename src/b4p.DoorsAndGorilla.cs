@@ -177,7 +177,7 @@ public partial class b4p
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b03.Visible = bool.Parse("false".ToLower(cul));
+				__main_b03.Visible = false;
 			}
 			__main_keydown(__main_b03.Text);
 			return "";
@@ -205,7 +205,7 @@ public partial class b4p
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b20.Visible = bool.Parse("false".ToLower(cul));
+				__main_b20.Visible = false;
 			}
 			__main_keydown(__main_b20.Text);
 			return "";
@@ -221,7 +221,7 @@ public partial class b4p
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b11.Visible = bool.Parse("false".ToLower(cul));
+				__main_b11.Visible = false;
 			}
 			__main_keydown(__main_b11.Text);
 			return "";
@@ -237,7 +237,7 @@ public partial class b4p
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b09.Visible = bool.Parse("false".ToLower(cul));
+				__main_b09.Visible = false;
 			}
 			__main_keydown(__main_b09.Text);
 			return "";
@@ -375,7 +375,7 @@ public partial class b4p
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b07.Visible = bool.Parse("false".ToLower(cul));
+				__main_b07.Visible = false;
 			}
 			__main_keydown(__main_b07.Text);
 			return "";
@@ -428,7 +428,7 @@ public partial class b4p
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b24.Visible = bool.Parse("false".ToLower(cul));
+				__main_b24.Visible = false;
 			}
 			__main_keydown(__main_b24.Text);
 			return "";

@@ -102,7 +102,7 @@ __main_butrotate.Width=(int)(__main_butrotate.Width*(var__main_m == "" ? 0 : dou
 __main_butrotate.Height=(int)(__main_butrotate.Height*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 // Visible is shown and the button is brought to front because it sits next to the exit button and
 // must not be hidden behind other controls.
-__main_butrotate.Visible=bool.Parse("true".ToLower(cul));
+__main_butrotate.Visible=true;
 __main_butrotate.BringToFront();
 
 // The language button is placed relative to butinfo in the same way, so butinfo must be positioned
@@ -111,7 +111,7 @@ __main_butlang.Left=(int)(__main_butinfo.Left-(((double)(16)*(var__main_m == "" 
 __main_butlang.Top=(int)(__main_butinfo.Top+((double)(3)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
 __main_butlang.Width=(int)(__main_butlang.Width*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 __main_butlang.Height=(int)(__main_butlang.Height*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butlang.Visible=bool.Parse("true".ToLower(cul));
+__main_butlang.Visible=true;
 __main_butlang.BringToFront();
 					return "";} catch (Exception __main_adjustimages_ex) { 
 						ShowError(__main_adjustimages_ex, "__main_adjustimages");

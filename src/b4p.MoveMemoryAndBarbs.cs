@@ -123,7 +123,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b15.Visible = bool.Parse("false".ToLower(cul));
+				__main_b15.Visible = false;
 			}
 			__main_keydown(__main_b15.Text);
 			return "";
@@ -139,7 +139,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b21.Visible = bool.Parse("false".ToLower(cul));
+				__main_b21.Visible = false;
 			}
 			__main_keydown(__main_b21.Text);
 			return "";
@@ -155,7 +155,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b16.Visible = bool.Parse("false".ToLower(cul));
+				__main_b16.Visible = false;
 			}
 			__main_keydown(__main_b16.Text);
 			return "";
@@ -205,7 +205,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b18.Visible = bool.Parse("false".ToLower(cul));
+				__main_b18.Visible = false;
 			}
 			__main_keydown(__main_b18.Text);
 			return "";
@@ -221,7 +221,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b17.Visible = bool.Parse("false".ToLower(cul));
+				__main_b17.Visible = false;
 			}
 			__main_keydown(__main_b17.Text);
 			return "";
@@ -238,7 +238,7 @@ namespace Dbasic
 		/// </summary>
 		private string __main_numberson(string var__main_delon,string var__main_enteron)
 		{try {
-			__main_logo.Visible = bool.Parse("false".ToLower(cul));
+			__main_logo.Visible = false;
 			__main_b01.Left = (int)(1 * (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 			__main_b02.Left = (int)(21 * (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 			__main_b03.Left = (int)(41 * (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
@@ -273,21 +273,21 @@ namespace Dbasic
 			__main_b08.Text = "7";
 			__main_b09.Text = "8";
 			__main_b10.Text = "9";
-			__main_b01.Visible = bool.Parse("true".ToLower(cul));
-			__main_b02.Visible = bool.Parse("true".ToLower(cul));
-			__main_b03.Visible = bool.Parse("true".ToLower(cul));
-			__main_b04.Visible = bool.Parse("true".ToLower(cul));
-			__main_b05.Visible = bool.Parse("true".ToLower(cul));
-			__main_b06.Visible = bool.Parse("true".ToLower(cul));
-			__main_b07.Visible = bool.Parse("true".ToLower(cul));
-			__main_b08.Visible = bool.Parse("true".ToLower(cul));
-			__main_b09.Visible = bool.Parse("true".ToLower(cul));
-			__main_b10.Visible = bool.Parse("true".ToLower(cul));
+			__main_b01.Visible = true;
+			__main_b02.Visible = true;
+			__main_b03.Visible = true;
+			__main_b04.Visible = true;
+			__main_b05.Visible = true;
+			__main_b06.Visible = true;
+			__main_b07.Visible = true;
+			__main_b08.Visible = true;
+			__main_b09.Visible = true;
+			__main_b10.Visible = true;
 			if (LCompareEqual(var__main_delon, "1")) {
-				__main_butdel.Visible = bool.Parse("true".ToLower(cul));
+				__main_butdel.Visible = true;
 			}
 			if (LCompareEqual(var__main_enteron, "1")) {
-				__main_butenter.Visible = bool.Parse("true".ToLower(cul));
+				__main_butenter.Visible = true;
 			}
 			return "";
 		}
@@ -302,7 +302,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b19.Visible = bool.Parse("false".ToLower(cul));
+				__main_b19.Visible = false;
 			}
 			__main_keydown(__main_b19.Text);
 			return "";
@@ -318,7 +318,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b25.Visible = bool.Parse("false".ToLower(cul));
+				__main_b25.Visible = false;
 			}
 			__main_keydown(__main_b25.Text);
 			return "";
@@ -613,7 +613,7 @@ namespace Dbasic
 				return "";
 			}
 			if (var__main_hideafterpress.ToLower(cul) == "true") {
-				__main_b23.Visible = bool.Parse("false".ToLower(cul));
+				__main_b23.Visible = false;
 			}
 			__main_keydown(__main_b23.Text);
 			return "";

@@ -61,9 +61,9 @@ if(!CEnhancedObject.htShemotAzamim.Contains(__main_objformlib))
 {
 CEnhancedObject.htShemotAzamim.Add(__main_objformlib, "__main_objformlib");
 }
-__main_objformlib.FullScreen(bool.Parse ( "true".ToLower(cul) ), bool.Parse ( "true".ToLower(cul) ));
+__main_objformlib.FullScreen(true, true);
 __main_form1.BackColor = System.Drawing.Color.FromArgb(-16777216);
-__main_form1.ForeLayer = bool.Parse ( "true".ToLower(cul) );
+__main_form1.ForeLayer = true;
 __main_form1.Refresh();
 // This clears the whole foreground layer to the transparent colour except the bottom 52 pixels.
 __main_form1.line(__main_form1.foreGraphics,     0,         0, (int) System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, (int)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52), transColor, true, true);
@@ -102,10 +102,10 @@ __main_butexit.BringToFront();
 __main_butinfo.BringToFront();
 __main_butrotate.BringToFront();
 __main_butlang.BringToFront();
-__main_logo.Visible = bool.Parse ( "true".ToLower(cul) );
-__main_butinfo.Visible = bool.Parse ( "true".ToLower(cul) );
-__main_butexit.Visible = bool.Parse ( "true".ToLower(cul) );
-__main_butrotate.Visible = bool.Parse ( "true".ToLower(cul) );
+__main_logo.Visible = true;
+__main_butinfo.Visible = true;
+__main_butexit.Visible = true;
+__main_butrotate.Visible = true;
 __main_title();
 return "";
 }
@@ -222,7 +222,7 @@ return "";
 private string __main_butinfo_click(){
 try {
 if( var__main_infoon.ToLower(cul) == "true") {
-__main_about.Visible = bool.Parse ( "false".ToLower(cul) );
+__main_about.Visible = false;
 var__main_infoon = "false";
 }
 else {
@@ -232,7 +232,7 @@ __main_about.Height = (int) (200*(var__main_m == "" ? 0 : double.Parse(var__main
 __main_about.Top = 0;
 __main_about.Left = (int) ( var__main_offsetx1 == "" ? 0 : double.Parse(var__main_offsetx1, cul) );
 __main_about.Width = (int) (320*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_about.Visible = bool.Parse ( "true".ToLower(cul) );
+__main_about.Visible = true;
 var__main_infoon = "true";
 __main_about.BringToFront();
 MessageBox.Show("" + var__main_myversion + "\r\n" + "\r\n" + "http://www.nightmarepark.example"
@@ -328,7 +328,7 @@ return "";
 }
 if( LCompareEqual(var__main_state, "Title")) {
 var__main_acceptnav = "false";
-__main_butlang.Visible = bool.Parse ( "false".ToLower(cul) );
+__main_butlang.Visible = false;
 __main_cls();
 Application.DoEvents();
 __main_resetmap();
@@ -439,7 +439,7 @@ return "";
 }
 // When hideafterpress is "true", each digit button can be used only once until it is shown again.
 if( var__main_hideafterpress.ToLower(cul) == "true") {
-__main_b26.Visible = bool.Parse ( "false".ToLower(cul) );
+__main_b26.Visible = false;
 }
 __main_keydown(__main_b26.Text);
 return "";
@@ -457,7 +457,7 @@ if( LCompareEqual(var__main_acceptnav, "false")) {
 return "";
 }
 if( var__main_hideafterpress.ToLower(cul) == "true") {
-__main_b06.Visible = bool.Parse ( "false".ToLower(cul) );
+__main_b06.Visible = false;
 }
 __main_keydown(__main_b06.Text);
 return "";
@@ -491,7 +491,7 @@ if( LCompareEqual(var__main_acceptnav, "false")) {
 return "";
 }
 if( var__main_hideafterpress.ToLower(cul) == "true") {
-__main_b13.Visible = bool.Parse ( "false".ToLower(cul) );
+__main_b13.Visible = false;
 }
 __main_keydown(__main_b13.Text);
 return "";
@@ -509,7 +509,7 @@ if( LCompareEqual(var__main_acceptnav, "false")) {
 return "";
 }
 if( var__main_hideafterpress.ToLower(cul) == "true") {
-__main_b08.Visible = bool.Parse ( "false".ToLower(cul) );
+__main_b08.Visible = false;
 }
 __main_keydown(__main_b08.Text);
 return "";

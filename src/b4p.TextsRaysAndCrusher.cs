@@ -309,9 +309,9 @@ namespace Dbasic
                 }
                 // In letter-guessing encounters the pressed button disappears so it cannot be
                 // chosen again. turnbackon restores specific ones.
-                if ((var__main_hideafterpress.ToLower(cul)) == ("true".ToLower(cul)))
+                if (var__main_hideafterpress.ToLower(cul) == "true")
                 {
-                    __main_b10.Visible = bool.Parse(("false".ToLower(cul)));
+                    __main_b10.Visible = false;
                 }
                 // The button caption is the key value, so a caption change changes what the
                 // encounter receives.
@@ -436,9 +436,9 @@ namespace Dbasic
                 {
                     return "";
                 }
-                if ((var__main_hideafterpress.ToLower(cul)) == ("true".ToLower(cul)))
+                if (var__main_hideafterpress.ToLower(cul) == "true")
                 {
-                    __main_b04.Visible = bool.Parse(("false".ToLower(cul)));
+                    __main_b04.Visible = false;
                 }
                 __main_keydown(__main_b04.Text);
                 return "";
@@ -457,9 +457,9 @@ namespace Dbasic
                 {
                     return "";
                 }
-                if ((var__main_hideafterpress.ToLower(cul)) == ("true".ToLower(cul)))
+                if (var__main_hideafterpress.ToLower(cul) == "true")
                 {
-                    __main_b14.Visible = bool.Parse(("false".ToLower(cul)));
+                    __main_b14.Visible = false;
                 }
                 __main_keydown(__main_b14.Text);
                 return "";
@@ -480,15 +480,15 @@ namespace Dbasic
             {
                 if (LCompareEqual(var__main_keyh, "H"))
                 {
-                    __main_b08.Visible = bool.Parse(("true".ToLower(cul)));
+                    __main_b08.Visible = true;
                 }
                 if (LCompareEqual(var__main_keyl, "L"))
                 {
-                    __main_b12.Visible = bool.Parse(("true".ToLower(cul)));
+                    __main_b12.Visible = true;
                 }
                 if (LCompareEqual(var__main_keyl, "N"))
                 {
-                    __main_b14.Visible = bool.Parse(("true".ToLower(cul)));
+                    __main_b14.Visible = true;
                 }
                 return "";
             }
@@ -599,9 +599,9 @@ namespace Dbasic
                 {
                     return "";
                 }
-                if ((var__main_hideafterpress.ToLower(cul)) == ("true".ToLower(cul)))
+                if (var__main_hideafterpress.ToLower(cul) == "true")
                 {
-                    __main_b01.Visible = bool.Parse(("false".ToLower(cul)));
+                    __main_b01.Visible = false;
                 }
                 __main_keydown(__main_b01.Text);
                 return "";

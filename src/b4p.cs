@@ -240,35 +240,35 @@ namespace Dbasic {
 		/// </summary>
 		private string __main_buttonsoff() { 
 			try {
-				__main_logo.Visible = bool.Parse("true".ToLower(cul));
-				__main_b01.Visible = bool.Parse("false".ToLower(cul));
-				__main_b02.Visible = bool.Parse("false".ToLower(cul));
-				__main_b03.Visible = bool.Parse("false".ToLower(cul));
-				__main_b04.Visible = bool.Parse("false".ToLower(cul));
-				__main_b05.Visible = bool.Parse("false".ToLower(cul));
-				__main_b06.Visible = bool.Parse("false".ToLower(cul));
-				__main_b07.Visible = bool.Parse("false".ToLower(cul));
-				__main_b08.Visible = bool.Parse("false".ToLower(cul));
-				__main_b09.Visible = bool.Parse("false".ToLower(cul));
-				__main_b10.Visible = bool.Parse("false".ToLower(cul));
-				__main_b11.Visible = bool.Parse("false".ToLower(cul));
-				__main_b12.Visible = bool.Parse("false".ToLower(cul));
-				__main_b13.Visible = bool.Parse("false".ToLower(cul));
-				__main_b14.Visible = bool.Parse("false".ToLower(cul));
-				__main_b15.Visible = bool.Parse("false".ToLower(cul));
-				__main_b16.Visible = bool.Parse("false".ToLower(cul));
-				__main_b17.Visible = bool.Parse("false".ToLower(cul));
-				__main_b18.Visible = bool.Parse("false".ToLower(cul));
-				__main_b19.Visible = bool.Parse("false".ToLower(cul));
-				__main_b20.Visible = bool.Parse("false".ToLower(cul));
-				__main_b21.Visible = bool.Parse("false".ToLower(cul));
-				__main_b22.Visible = bool.Parse("false".ToLower(cul));
-				__main_b23.Visible = bool.Parse("false".ToLower(cul));
-				__main_b24.Visible = bool.Parse("false".ToLower(cul));
-				__main_b25.Visible = bool.Parse("false".ToLower(cul));
-				__main_b26.Visible = bool.Parse("false".ToLower(cul));
-				__main_butenter.Visible = bool.Parse("false".ToLower(cul));
-				__main_butdel.Visible = bool.Parse("false".ToLower(cul));return "";
+				__main_logo.Visible = true;
+				__main_b01.Visible = false;
+				__main_b02.Visible = false;
+				__main_b03.Visible = false;
+				__main_b04.Visible = false;
+				__main_b05.Visible = false;
+				__main_b06.Visible = false;
+				__main_b07.Visible = false;
+				__main_b08.Visible = false;
+				__main_b09.Visible = false;
+				__main_b10.Visible = false;
+				__main_b11.Visible = false;
+				__main_b12.Visible = false;
+				__main_b13.Visible = false;
+				__main_b14.Visible = false;
+				__main_b15.Visible = false;
+				__main_b16.Visible = false;
+				__main_b17.Visible = false;
+				__main_b18.Visible = false;
+				__main_b19.Visible = false;
+				__main_b20.Visible = false;
+				__main_b21.Visible = false;
+				__main_b22.Visible = false;
+				__main_b23.Visible = false;
+				__main_b24.Visible = false;
+				__main_b25.Visible = false;
+				__main_b26.Visible = false;
+				__main_butenter.Visible = false;
+				__main_butdel.Visible = false;return "";
 			} catch (Exception ex) {
 				ShowError(ex,"__main_buttonsoff");
 				return "";
@@ -280,7 +280,7 @@ namespace Dbasic {
 				if ((LCompareEqual(var__main_acceptnav,"false"))) { 
 					return "";}
 				if ((var__main_hideafterpress.ToLower(cul) == "true")) { 
-					__main_b05.Visible = bool.Parse("false".ToLower(cul));} 
+					__main_b05.Visible = false;} 
 				__main_keydown((__main_b05.Text));return "";
 			} catch (Exception ex) {
 				ShowError(ex,"__main_b05_click");
@@ -382,7 +382,7 @@ namespace Dbasic {
 				if ((LCompareEqual(var__main_acceptnav,"false"))) { 
 					return "";}
 				if ((var__main_hideafterpress.ToLower(cul) == "true")) { 
-					__main_b22.Visible = bool.Parse("false".ToLower(cul));} 
+					__main_b22.Visible = false;} 
 				__main_keydown((__main_b22.Text));return "";
 			} catch (Exception ex) {
 				ShowError(ex,"__main_b22_click");
@@ -402,7 +402,7 @@ namespace Dbasic {
 				if (LCompareEqual(var__main_optlang,"2")) {
 					__main_langgerman();
 				}
-				__main_butlang.Visible = bool.Parse("false".ToLower(cul));
+				__main_butlang.Visible = false;
 				// Input stays locked while the title is redrawn and the choice is saved, then
 				// unlocks again. If an error occurs before the end, acceptnav stays "false".
 				var__main_acceptnav = "false";
@@ -506,7 +506,7 @@ namespace Dbasic {
 					var__main_c8 = "33675";
 					var__main_hideafterpress = "true";
 					__main_numberson("0","0");
-					__main_b10.Visible = bool.Parse("false".ToLower(cul));
+					__main_b10.Visible = false;
 				}
 				if ((((var__main_sstate == "") ? 0 : double.Parse(var__main_sstate,cul)) >  0)) {
 					// A correct digit is marked 9. Duplicate digits are all marked by one guess.
@@ -599,7 +599,7 @@ namespace Dbasic {
 					var__main_las = index.ToString(cul);
 				}
 				var__main_rvson = "false";
-				__main_butlang.Visible = bool.Parse("true".ToLower(cul));
+				__main_butlang.Visible = true;
 				var__main_acceptnav = "true";return "";
 			} catch (Exception ex) {
 				ShowError(ex,"__main_title");
@@ -610,7 +610,7 @@ namespace Dbasic {
 				if ((LCompareEqual(var__main_acceptnav,"false"))) { 
 					return "";}
 				if ((var__main_hideafterpress.ToLower(cul) == "true")) { 
-					__main_b02.Visible = bool.Parse("false".ToLower(cul));} 
+					__main_b02.Visible = false;} 
 				__main_keydown((__main_b02.Text));return "";
 			} catch (Exception ex) {
 				ShowError(ex,"__main_b02_click");
