@@ -286,7 +286,7 @@ namespace Dbasic
 					var__main_multix = "26";
 					var__main_multiy = "21";
 					// The chase deadline is sixty seconds from now, stored as ticks in text form.
-					var__main_dateplus60 = new DateTime(DateTime.Now.Ticks).AddHours(0).AddMinutes(0).AddSeconds(60).Ticks.ToString(cul);
+					var__main_dateplus60 = DateTime.Now.AddSeconds(60).Ticks.ToString(cul);
 					__main_cls();
 					__main_setscreen("69", "1", "1");
 					__main_setscreen(CharCode(var__main_playerchar), "26", "21");

@@ -17,22 +17,22 @@ namespace Dbasic {
 				try { 
 // The exit and info buttons get fixed base sizes times m, not their current sizes. This makes
 // repeated calls give the same result for them.
-__main_butexit.Top=(int)((double)(221)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butexit.Width=(int)((double)(20)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butexit.Height=(int)((double)(18)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butexit.Top=(int)(221*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butexit.Width=(int)(20*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butexit.Height=(int)(18*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 // Right-aligns the button 1 pixel from the primary screen's edge. Width must therefore be set
 // before Left.
-__main_butexit.Left=(int)((Screen.PrimaryScreen.Bounds.Width-__main_butexit.Width)-(double)(1));
+__main_butexit.Left=Screen.PrimaryScreen.Bounds.Width-__main_butexit.Width-1;
 
-__main_butinfo.Top=(int)((double)(201)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butinfo.Width=(int)((double)(20)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butinfo.Height=(int)((double)(18)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butinfo.Left=(int)((Screen.PrimaryScreen.Bounds.Width-__main_butinfo.Width)-(double)(1));
+__main_butinfo.Top=(int)(201*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butinfo.Width=(int)(20*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butinfo.Height=(int)(18*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butinfo.Left=Screen.PrimaryScreen.Bounds.Width-__main_butinfo.Width-1;
 
-__main_butdel.Width=(int)((double)(20)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butdel.Height=(int)((double)(18)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butenter.Width=(int)((double)(20)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
-__main_butenter.Height=(int)((double)(18)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butdel.Width=(int)(20*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butdel.Height=(int)(18*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butenter.Width=(int)(20*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
+__main_butenter.Height=(int)(18*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 
 // The logo and keys b01–b26 multiply their current size. Each call compounds the scaling, so this
 // should run once per layout. For example, with m = 2, a 20-pixel key becomes 40 after one call
@@ -96,8 +96,8 @@ __main_b26.Width=(int)(__main_b26.Width*(var__main_m == "" ? 0 : double.Parse(va
 __main_b26.Height=(int)(__main_b26.Height*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 
 // The rotate button is placed relative to butexit, so butexit must already be positioned above.
-__main_butrotate.Left=(int)(__main_butexit.Left-((double)(16)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
-__main_butrotate.Top=(int)(__main_butexit.Top+((double)(3)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
+__main_butrotate.Left=(int)(__main_butexit.Left-(16*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
+__main_butrotate.Top=(int)(__main_butexit.Top+(3*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
 __main_butrotate.Width=(int)(__main_butrotate.Width*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 __main_butrotate.Height=(int)(__main_butrotate.Height*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 // Visible is shown and the button is brought to front because it sits next to the exit button and
@@ -107,8 +107,8 @@ __main_butrotate.BringToFront();
 
 // The language button is placed relative to butinfo in the same way, so butinfo must be positioned
 // first.
-__main_butlang.Left=(int)(__main_butinfo.Left-(((double)(16)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)))));
-__main_butlang.Top=(int)(__main_butinfo.Top+((double)(3)*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
+__main_butlang.Left=(int)(__main_butinfo.Left-((16*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)))));
+__main_butlang.Top=(int)(__main_butinfo.Top+(3*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
 __main_butlang.Width=(int)(__main_butlang.Width*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 __main_butlang.Height=(int)(__main_butlang.Height*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 __main_butlang.Visible=true;
@@ -138,15 +138,15 @@ string var__main_temp;
 var__main_temp= "";
 // Converts the address into a 1-based cell index: 32768 maps to 1. The same index is used to store
 // into var__main_tmpscreen, so slot 0 is never written from here. Example: address 32850 gives 83.
-var__main_temp=(((var__main_pokeaddr == "" ? 0 : double.Parse(var__main_pokeaddr, cul))-(double)(32768)+(double)(1))).ToString(cul);
-var__main_screenrow = ((double)(1)).ToString(cul);
-var__main_screencol = ((double)(0)).ToString(cul);
+var__main_temp=(((var__main_pokeaddr == "" ? 0 : double.Parse(var__main_pokeaddr, cul))-32768+1)).ToString(cul);
+var__main_screenrow = "1";
+var__main_screencol = "0";
 // Splits the index into 40-column rows by repeated subtraction, starting at row 1. Example: 83
 // goes 83 → 43 → 3, giving row 3, column 3. Any index below 40 stays on row 1, including zero or
 // negative values from addresses under 32768.
-while (!((var__main_temp == "" ? 0 : double.Parse(var__main_temp, cul))<(double)(40))) {
-var__main_screenrow = ((var__main_screenrow == "" ? 0 : double.Parse(var__main_screenrow, cul))+(double)(1)).ToString(cul);
-var__main_temp = ((var__main_temp == "" ? 0 : double.Parse(var__main_temp, cul))-(double)(40)).ToString(cul);
+while (!((var__main_temp == "" ? 0 : double.Parse(var__main_temp, cul))<40)) {
+var__main_screenrow = ((var__main_screenrow == "" ? 0 : double.Parse(var__main_screenrow, cul))+1).ToString(cul);
+var__main_temp = ((var__main_temp == "" ? 0 : double.Parse(var__main_temp, cul))-40).ToString(cul);
 				}
 // The column is whatever remains after the loop, in the range 0 to 39 for any index of 0 or more.
 // Row is counted from 1, column from 0.
@@ -158,7 +158,7 @@ var__main_rvson= "false";}
 // drawn plain.
 if (LCompareEqual(var__main_pokevalue, "32")){
 var__main_rvson= "false";}
-((string[])var__main_tmpscreen)[(int)((var__main_pokeaddr == "" ? 0 : double.Parse(var__main_pokeaddr, cul))-(double)(32768)+(double)(1))]=var__main_pokevalue;
+((string[])var__main_tmpscreen)[(int)((var__main_pokeaddr == "" ? 0 : double.Parse(var__main_pokeaddr, cul))-32768+1)]=var__main_pokevalue;
 // The value is drawn as the character with that code. Its decimal text is stored unchanged in
 // tmpscreen just above.
 __main_message(((char)((var__main_pokevalue == "" ? 0 : double.Parse(var__main_pokevalue, cul)))).ToString(cul), var__main_screencol, var__main_screenrow, "0");

@@ -31,11 +31,11 @@ namespace Dbasic
 				}
 				// The code is shown for only 750 ms; the DoEvents calls around it let the form
 				// repaint so the letters actually appear before they are blanked.
-				Thread.Sleep((int)(2000));
+				Thread.Sleep(2000);
 				Application.DoEvents();
 				__main_message(var__main_memorycode, "6", "6","0");
 				Application.DoEvents();
-				Thread.Sleep((int)(750));
+				Thread.Sleep(750);
 				Application.DoEvents();
 				// Twelve spaces cover the ten characters of the five-letter code, blanking it in
 				// place.
@@ -102,7 +102,7 @@ namespace Dbasic
 		{try {
 			double ticks = (var__main_mydelay == "" ? 0 : double.Parse(var__main_mydelay, cul)) * 100;
 			for (double tick = 1; tick <= ticks; tick++) {
-				Thread.Sleep((int)(10));
+				Thread.Sleep(10);
 				Application.DoEvents();
 			}
 			return "";
@@ -563,7 +563,7 @@ namespace Dbasic
 						__main_message(shown, col.ToString(cul), row.ToString(cul),"0");
 					}
 				}
-				Thread.Sleep((int)(175));
+				Thread.Sleep(175);
 			}
 			__main_delay("1");
 			// The player survives only if no spike landed on cell 740.

@@ -160,7 +160,7 @@ __main_numberson("1", "1");
 var__main_acceptnav = "true";
 Application.DoEvents();
 // The deadline is 10 seconds from now, stored as a tick count in text form.
-var__main_dateplus10 = new System.DateTime(System.DateTime.Now.Ticks).AddHours((double) 0).AddMinutes((double) 0).AddSeconds((double) 10).Ticks.ToString(cul);
+var__main_dateplus10 = System.DateTime.Now.AddSeconds(10).Ticks.ToString(cul);
 return "";
 }
 if( LCompareEqual(var__main_mathtype, "1")) {

@@ -144,19 +144,19 @@ namespace Dbasic
                 // Clears the 40-column grid of cells already hit by a ray. A cell index is column
                 // + (row - 1) * 40, so indices 1..1000 cover 40 columns by 25 rows; index 0 is
                 // never used.
-                while (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) <= 1000d)
+                while (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) <= 1000d)
                 {
-                    ((string[])var__main_tmpscreen)[(int)((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul)))] = "0";
-                    var__main_d = (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                    ((string[])var__main_tmpscreen)[(int)((var__main_d == "" ? 0 : double.Parse(var__main_d, cul)))] = "0";
+                    var__main_d = (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + 1).ToString(cul);
                 }
                 var__main_d = "1";
                 // drz[1..5] records the start column of each ray in this volley. Slots must be
                 // reset, because a leftover column from an earlier volley would be treated as a
                 // duplicate.
-                while (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) <= 5d)
+                while (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) <= 5d)
                 {
-                    ((string[])var__main_drz)[(int)((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul)))] = "0";
-                    var__main_d = (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                    ((string[])var__main_drz)[(int)((var__main_d == "" ? 0 : double.Parse(var__main_d, cul)))] = "0";
+                    var__main_d = (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + 1).ToString(cul);
                 }
                 __main_delay("2");
                 __main_cls();
@@ -166,23 +166,23 @@ namespace Dbasic
                 var__main_i = "1";
                 // Fires five rays. i only advances when a ray is actually drawn, so a rejected
                 // duplicate column retries the same slot with a new random column.
-                while (((var__main_i == "" ? 0 : double.Parse(var__main_i, (IFormatProvider)cul))) <= 5d)
+                while (((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))) <= 5d)
                 {
                     var__main_y = "0";
                     // Next's upper bound is exclusive, so the start column is 5..19.
-                    var__main_d = rnd.Next(5, 20).ToString((IFormatProvider)cul);
+                    var__main_d = rnd.Next(5, 20).ToString(cul);
                     var__main_c = "1";
                     // Compares the new column against the slots filled so far. On a match, c jumps
                     // to i to leave the loop early, and y flags the duplicate.
-                    while (((var__main_c == "" ? 0 : double.Parse(var__main_c, (IFormatProvider)cul))) <= ((var__main_i == "" ? 0 : double.Parse(var__main_i, (IFormatProvider)cul))))
+                    while (((var__main_c == "" ? 0 : double.Parse(var__main_c, cul))) <= ((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))))
                     {
-                        var__main_z = ((string[])var__main_drz)[(int)(((var__main_c == "" ? 0 : double.Parse(var__main_c, (IFormatProvider)cul))))];
+                        var__main_z = ((string[])var__main_drz)[(int)(((var__main_c == "" ? 0 : double.Parse(var__main_c, cul))))];
                         if (CompareEqual(var__main_d, (var__main_z == null ? "" : var__main_z)))
                         {
                             var__main_c = var__main_i;
                             var__main_y = "1";
                         }
-                        var__main_c = (((var__main_c == "" ? 0 : double.Parse(var__main_c, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                        var__main_c = (((var__main_c == "" ? 0 : double.Parse(var__main_c, cul))) + 1).ToString(cul);
                     }
                     // Skipping here leaves i unchanged, so the loop always ends with five distinct
                     // start columns.
@@ -190,31 +190,31 @@ namespace Dbasic
                     {
                         continue;
                     }
-                    ((string[])var__main_drz)[(int)(((var__main_i == "" ? 0 : double.Parse(var__main_i, (IFormatProvider)cul))))] = var__main_d;
+                    ((string[])var__main_drz)[(int)(((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))))] = var__main_d;
                     // The second ray of the pair starts 20 columns to the right, at 25..39, and
                     // runs down-left while the first runs down-right.
-                    var__main_s = (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul)) + 20)).ToString((IFormatProvider)cul);
+                    var__main_s = (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul)) + 20)).ToString(cul);
                     var__main_m = "1";
                     // Down-right ray. At row m it is in column d + m - 1. Cells past column 39 are
                     // not drawn but still count for the hit test below.
-                    while (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) <= 21d)
+                    while (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) <= 21d)
                     {
-                        if (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) < (40d))
+                        if (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) < (40d))
                         {
-                            var__main_rc = ((string[])var__main_tmpscreen)[(int)((((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) - 1) * 40))];
+                            var__main_rc = ((string[])var__main_tmpscreen)[(int)((((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))];
                             var__main_e = var__main_rc;
                             // A cell already crossed by an earlier ray is drawn with a different
                             // tile than a fresh cell. The cell is then marked "1", so later rays
                             // see the crossing.
                             if (LCompareEqual((var__main_e == null ? "" : var__main_e), "0"))
                             {
-                                __main_message(((char)(129)).ToString((IFormatProvider)cul), (var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul)).ToString((IFormatProvider)cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul)).ToString((IFormatProvider)cul), "0");
+                                __main_message(((char)(129)).ToString(cul), (var__main_d == "" ? 0 : double.Parse(var__main_d, cul)).ToString(cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)).ToString(cul), "0");
                             }
                             else
                             {
-                                __main_message(((char)(241)).ToString((IFormatProvider)cul), (var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul)).ToString((IFormatProvider)cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul)).ToString((IFormatProvider)cul), "0");
+                                __main_message(((char)(241)).ToString(cul), (var__main_d == "" ? 0 : double.Parse(var__main_d, cul)).ToString(cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)).ToString(cul), "0");
                             }
-                            ((string[])var__main_tmpscreen)[(int)((((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) - 1) * 40))] = "1";
+                            ((string[])var__main_tmpscreen)[(int)((((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))] = "1";
                         }
                         // The player is at column 20, row 12. The first ray of a pair reaches it
                         // only when it started at column 9 (9 + 11 = 20).
@@ -225,31 +225,31 @@ namespace Dbasic
                                 var__main_x = "true";
                             }
                         }
-                        var__main_d = (((var__main_d == "" ? 0 : double.Parse(var__main_d, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                        var__main_d = (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + 1).ToString(cul);
                         // The pause plus DoEvents animates the ray one cell at a time and keeps
                         // the form repainting. Button clicks can also be pumped here, which is why
                         // the click handlers check acceptnav.
                         Thread.Sleep(30);Application.DoEvents();
-                        var__main_m = (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                        var__main_m = (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) + 1).ToString(cul);
                     }
                     var__main_m = "1";
                     // Down-left ray. At row m it is in column s0 - (m - 1) = d + 21 - m, and
                     // drawing stops once the column falls to 0.
-                    while (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) <= 21d)
+                    while (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) <= 21d)
                     {
-                        if (((var__main_s == "" ? 0 : double.Parse(var__main_s, (IFormatProvider)cul))) > (0d))
+                        if (((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) > (0d))
                         {
-                            var__main_rc = ((string[])var__main_tmpscreen)[(int)((((var__main_s == "" ? 0 : double.Parse(var__main_s, (IFormatProvider)cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) - 1) * 40))];
+                            var__main_rc = ((string[])var__main_tmpscreen)[(int)((((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))];
                             var__main_f = var__main_rc;
                             if (LCompareEqual((var__main_f == null ? "" : var__main_f), "0"))
                             {
-                                __main_message(((char)(128)).ToString((IFormatProvider)cul), (var__main_s == "" ? 0 : double.Parse(var__main_s, (IFormatProvider)cul)).ToString((IFormatProvider)cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul)).ToString((IFormatProvider)cul), "0");
+                                __main_message(((char)(128)).ToString(cul), (var__main_s == "" ? 0 : double.Parse(var__main_s, cul)).ToString(cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)).ToString(cul), "0");
                             }
                             else
                             {
-                                __main_message(((char)(241)).ToString((IFormatProvider)cul), (var__main_s == "" ? 0 : double.Parse(var__main_s, (IFormatProvider)cul)).ToString((IFormatProvider)cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul)).ToString((IFormatProvider)cul), "0");
+                                __main_message(((char)(241)).ToString(cul), (var__main_s == "" ? 0 : double.Parse(var__main_s, cul)).ToString(cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)).ToString(cul), "0");
                             }
-                            ((string[])var__main_tmpscreen)[(int)((((var__main_s == "" ? 0 : double.Parse(var__main_s, (IFormatProvider)cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) - 1) * 40))] = "1";
+                            ((string[])var__main_tmpscreen)[(int)((((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))] = "1";
                         }
                         Thread.Sleep(30);Application.DoEvents();
                         // The second ray hits the player only for a start of d = 11: 11 + 20 - 11
@@ -261,10 +261,10 @@ namespace Dbasic
                                 var__main_x = "true";
                             }
                         }
-                        var__main_s = (((var__main_s == "" ? 0 : double.Parse(var__main_s, (IFormatProvider)cul))) - 1).ToString((IFormatProvider)cul);
-                        var__main_m = (((var__main_m == "" ? 0 : double.Parse(var__main_m, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                        var__main_s = (((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) - 1).ToString(cul);
+                        var__main_m = (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) + 1).ToString(cul);
                     }
-                    var__main_i = (((var__main_i == "" ? 0 : double.Parse(var__main_i, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                    var__main_i = (((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))) + 1).ToString(cul);
                 }
                 // The field is cleared before the result message, so the outcome text is not drawn
                 // over ray tiles.
@@ -349,7 +349,7 @@ namespace Dbasic
                     // The BLABBERS variant passes a name prefixed with a special glyph, while
                     // NAJJERS uses '#'. The scromp handler receives the prefix as part of the
                     // name.
-                    __main_scromp("1", ((char)(170)).ToString((IFormatProvider)cul) + "BLABBERS", var__main_key);
+                    __main_scromp("1", ((char)(170)).ToString(cul) + "BLABBERS", var__main_key);
                 }
                 if (LCompareEqual(var__main_state, "Gorilla"))
                 {
@@ -408,7 +408,7 @@ namespace Dbasic
         {
             try
             {
-                if (((__main_pachscr.Orientation).ToString((IFormatProvider)cul)) == "1")
+                if (((__main_pachscr.Orientation).ToString(cul)) == "1")
                 {
                     __main_pachscr.Orientation = pachScreen.Orientations.LandscapeFlipped;
                 }
@@ -418,7 +418,7 @@ namespace Dbasic
                 }
                 // Stores the new orientation and saves it at once, so the choice persists across
                 // runs.
-                var__main_optscrorient = ((__main_pachscr.Orientation).ToString((IFormatProvider)cul));
+                var__main_optscrorient = ((__main_pachscr.Orientation).ToString(cul));
                 __main_saveoptionstofile();
                 return "";
             }
@@ -521,24 +521,24 @@ namespace Dbasic
                     var__main_a = var__main_crushertitle;
                     __main_message((var__main_crushertitle == null ? "" : var__main_a), "1", "1", "0");
                     var__main_r = "1";
-                    while (((var__main_r == "" ? 0 : double.Parse(var__main_r, (IFormatProvider)cul))) <= 40d)
+                    while (((var__main_r == "" ? 0 : double.Parse(var__main_r, cul))) <= 40d)
                     {
-                        __main_message(((char)(150)).ToString((IFormatProvider)cul), var__main_r, "2", "0");
-                        var__main_r = (((var__main_r == "" ? 0 : double.Parse(var__main_r, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                        __main_message(((char)(150)).ToString(cul), var__main_r, "2", "0");
+                        var__main_r = (((var__main_r == "" ? 0 : double.Parse(var__main_r, cul))) + 1).ToString(cul);
                     }
                     __main_message(var__main_playerchar, "20", "23", "0");
                     var__main_r = "1";
-                    while (((var__main_r == "" ? 0 : double.Parse(var__main_r, (IFormatProvider)cul))) <= 40d)
+                    while (((var__main_r == "" ? 0 : double.Parse(var__main_r, cul))) <= 40d)
                     {
-                        __main_message(((char)(149)).ToString((IFormatProvider)cul), var__main_r, "24", "0");
-                        var__main_r = (((var__main_r == "" ? 0 : double.Parse(var__main_r, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                        __main_message(((char)(149)).ToString(cul), var__main_r, "24", "0");
+                        var__main_r = (((var__main_r == "" ? 0 : double.Parse(var__main_r, cul))) + 1).ToString(cul);
                     }
                     // With hideafterpress set, each letter button hides once pressed, so the same
                     // wrong letter cannot be spent twice.
                     var__main_hideafterpress = "true";
                     __main_alphaon("0", "0");
                     // Next's upper bound is exclusive, so the target letter is 1..26.
-                    var__main_crx = rnd.Next(1, 26 + 1).ToString((IFormatProvider)cul);
+                    var__main_crx = rnd.Next(1, 26 + 1).ToString(cul);
                     // Row counter for the descending crusher. The shared step below runs on setup
                     // too, so the first draw is at row 4.
                     var__main_crn = "3";
@@ -547,7 +547,7 @@ namespace Dbasic
                 {
                     // Converts a letter key to 1..26, for example 'A' (65) - 64 = 1 and 'Z' = 26.
                     // This matches the range of crx.
-                    var__main_temp = (((int)(var__main_crusherchar[0])) - 64d).ToString((IFormatProvider)cul);
+                    var__main_temp = (((int)(var__main_crusherchar[0])) - 64d).ToString(cul);
                     if (CompareEqual(var__main_temp, var__main_crx))
                     {
                         __main_cls();
@@ -562,8 +562,8 @@ namespace Dbasic
                 // Every call, including setup and each wrong letter, moves the crusher down one
                 // row. The '$' line goes to the row above, and a reverse-video blank line goes to
                 // the new row.
-                var__main_crn = (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
-                __main_message("          $              $          ", "3", (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, (IFormatProvider)cul))) - 1).ToString((IFormatProvider)cul), "0");
+                var__main_crn = (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, cul))) + 1).ToString(cul);
+                __main_message("          $              $          ", "3", (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, cul))) - 1).ToString(cul), "0");
                 // rvson is only on for this one call, so the row is drawn in reverse video and
                 // later text is not.
                 var__main_rvson = "true";
@@ -571,7 +571,7 @@ namespace Dbasic
                 var__main_rvson = "false";
                 // From 4 the crusher reaches row 23 after 19 wrong letters, and the player is
                 // crushed. The player sits at row 23 and the floor at row 24.
-                if (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, (IFormatProvider)cul))) > (22d))
+                if (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, cul))) > (22d))
                 {
                     __main_cls();
                     string var__main_crushedmsg = ((string[])var__main_v)[(int)(26)];
@@ -621,20 +621,20 @@ namespace Dbasic
             try
             {
                 // When ascsub is set above 0, glyph 35 is replaced by that substitute tile.
-                if ((((var__main_ascsub == "" ? 0 : double.Parse(var__main_ascsub, (IFormatProvider)cul))) > (0d)) && LCompareEqual(var__main_ascchar, "35"))
+                if ((((var__main_ascsub == "" ? 0 : double.Parse(var__main_ascsub, cul))) > (0d)) && LCompareEqual(var__main_ascchar, "35"))
                 {
                     var__main_ascchar = var__main_ascsub;
                 }
                 // Cell rectangle in pixels. With imgsize 8 and offsetx1 0, column 3, row 2 covers
                 // x 16..24 and y 8..16. Columns and rows are 1-based.
-                __main_form1.drawImage(__main_form1.foreGraphics, Other.GetBitmapFromString(__main_imagelist1[(int)(((var__main_ascchar == "" ? 0 : double.Parse(var__main_ascchar, (IFormatProvider)cul))))]), (int)(((((((var__main_cursorx == "" ? 0 : double.Parse(var__main_cursorx, (IFormatProvider)cul))) - 1) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, (IFormatProvider)cul))) + (var__main_offsetx1 == "" ? 0 : double.Parse(var__main_offsetx1, (IFormatProvider)cul))))), (int)(((((var__main_cursory == "" ? 0 : double.Parse(var__main_cursory, (IFormatProvider)cul))) - 1) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, (IFormatProvider)cul)))), (int)((((var__main_cursorx == "" ? 0 : double.Parse(var__main_cursorx, (IFormatProvider)cul))) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, (IFormatProvider)cul)) + (var__main_offsetx1 == "" ? 0 : double.Parse(var__main_offsetx1, (IFormatProvider)cul)))), (int)((((var__main_cursory == "" ? 0 : double.Parse(var__main_cursory, (IFormatProvider)cul))) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, (IFormatProvider)cul)))));
-                var__main_cursorx = (((var__main_cursorx == "" ? 0 : double.Parse(var__main_cursorx, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                __main_form1.drawImage(__main_form1.foreGraphics, Other.GetBitmapFromString(__main_imagelist1[(int)(((var__main_ascchar == "" ? 0 : double.Parse(var__main_ascchar, cul))))]), (int)(((((((var__main_cursorx == "" ? 0 : double.Parse(var__main_cursorx, cul))) - 1) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, cul))) + (var__main_offsetx1 == "" ? 0 : double.Parse(var__main_offsetx1, cul))))), (int)(((((var__main_cursory == "" ? 0 : double.Parse(var__main_cursory, cul))) - 1) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, cul)))), (int)((((var__main_cursorx == "" ? 0 : double.Parse(var__main_cursorx, cul))) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, cul)) + (var__main_offsetx1 == "" ? 0 : double.Parse(var__main_offsetx1, cul)))), (int)((((var__main_cursory == "" ? 0 : double.Parse(var__main_cursory, cul))) * (var__main_imgsize == "" ? 0 : double.Parse(var__main_imgsize, cul)))));
+                var__main_cursorx = (((var__main_cursorx == "" ? 0 : double.Parse(var__main_cursorx, cul))) + 1).ToString(cul);
                 // Wraps after column 40 to the next row. Rows clamp at 25, so text past the bottom
                 // keeps overwriting the last row.
                 if (LCompareEqual(var__main_cursorx, "41"))
                 {
                     var__main_cursorx = "1";
-                    var__main_cursory = (((var__main_cursory == "" ? 0 : double.Parse(var__main_cursory, (IFormatProvider)cul))) + 1).ToString((IFormatProvider)cul);
+                    var__main_cursory = (((var__main_cursory == "" ? 0 : double.Parse(var__main_cursory, cul))) + 1).ToString(cul);
                     if (LCompareEqual(var__main_cursory, "26"))
                     {
                         var__main_cursory = "25";
