@@ -296,17 +296,17 @@ public partial class b4p
 					}
 				}
 				// The name flashes at a random column from 1 to 31 and a row from 6 to 25.
-				string text = rnd.Next(1, 32).ToString(cul);
+				string x = rnd.Next(1, 32).ToString(cul);
 				string y = rnd.Next(6, 26).ToString(cul);
 				System.Threading.Thread.Sleep(2000);
 				// DoEvents around the 180 ms flash lets the form paint the name before it is
 				// erased with spaces.
 				System.Windows.Forms.Application.DoEvents();
-				__main_message(var__main_gname, text, y, "0");
+				__main_message(var__main_gname, x, y, "0");
 				System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(180);
 				System.Windows.Forms.Application.DoEvents();
-				__main_message("        ", text, y, "0");
+				__main_message("        ", x, y, "0");
 				System.Windows.Forms.Application.DoEvents();
 				__main_message("                                       ", "1", "4", "0");
 				__main_message(((string[])var__main_v)[44] ?? "", "1", "5", "0");
@@ -319,11 +319,9 @@ public partial class b4p
 				// The guess is capped at 20 characters.
 				if (var__main_galpha.Length == 1 && var__main_ginput.Length < 20) {
 					var__main_ginput += var__main_galpha;
-					string text2 = var__main_ginput;
 					string prompt = ((string[])var__main_v)[44] ?? "";
 					// The guess is drawn 3 columns past the end of the prompt text from string 44.
-					string text3 = FormatNumber(prompt.Length + 3d);
-					__main_message(text2, text3, "5", "0");
+					__main_message(var__main_ginput, FormatNumber(prompt.Length + 3d), "5", "0");
 				}
 				if (LCompareEqual(var__main_galpha, "DEL")) {
 					if (var__main_ginput.Length > 0) {
@@ -331,10 +329,8 @@ public partial class b4p
 					}
 					// The two trailing spaces overwrite the character that was just removed from
 					// the screen.
-					string text4 = var__main_ginput + "  ";
 					string prompt = ((string[])var__main_v)[44] ?? "";
-					string text5 = FormatNumber(prompt.Length + 3d);
-					__main_message(text4, text5, "5", "0");
+					__main_message(var__main_ginput + "  ", FormatNumber(prompt.Length + 3d), "5", "0");
 				}
 				if (LCompareEqual(var__main_galpha, "ENTER")) {
 					System.Windows.Forms.Application.DoEvents();

@@ -266,9 +266,9 @@ namespace Dbasic
 			{
 				// The first character of bugtype is the symbol drawn for the creature; the rest is
 				// its name used in messages.
-				string temp = this.Other.SubString(var__main_bugtype, 0, 1);
-				string wrongtemp = this.Other.SubString(var__main_bugtype, 1, var__main_bugtype.Length - 1);
-				var__main_state = Phrase(12) + wrongtemp;
+				string symbol = this.Other.SubString(var__main_bugtype, 0, 1);
+				string creatureName = this.Other.SubString(var__main_bugtype, 1, var__main_bugtype.Length - 1);
+				var__main_state = Phrase(12) + creatureName;
 				if (LCompareEqual(var__main_mstate, "0"))
 				{
 					var__main_multispread = "0";
@@ -333,13 +333,13 @@ namespace Dbasic
 					string underPlayer = __main_getscreen(var__main_multix, var__main_multiy);
 					// Stepping onto the creature or running past the deadline loses; the deadline
 					// is only checked when the player actually moves.
-					if (underPlayer == CharCode(temp) || DateTime.Now.Ticks > AsNumber(var__main_dateplus60))
+					if (underPlayer == CharCode(symbol) || DateTime.Now.Ticks > AsNumber(var__main_dateplus60))
 					{
 						__main_setscreen("170", var__main_multix, var__main_multiy);
 						__main_setscreen("32", var__main_multixtmp, var__main_multiytmp);
 						__main_delay("1");
 						__main_cls();
-						__main_message(Phrase(23) + wrongtemp.ToUpper(cul) + "!", "1", "2", "0");
+						__main_message(Phrase(23) + creatureName.ToUpper(cul) + "!", "1", "2", "0");
 						__main_delay("2");
 						__main_victim();
 						return "";
@@ -367,26 +367,25 @@ namespace Dbasic
 					int i = 1;
 					while (i <= 30)
 					{
-						string newy;
 						string newx;
+						string newy;
 						do
 						{
-							// Here newy holds the column (1 to 40) and newx the row (1 to 25),
-							// passed in that order as x then y.
-							newy = rnd.Next(1, 41).ToString(cul);
-							newx = rnd.Next(1, 26).ToString(cul);
+							// newx is the column (1 to 40) and newy the row (1 to 25).
+							newx = rnd.Next(1, 41).ToString(cul);
+							newy = rnd.Next(1, 26).ToString(cul);
 							// On row 1 the first three columns are avoided, keeping new creatures
 							// off and beside the target at 1,1.
-							if (LCompareEqual(newx, "1"))
+							if (LCompareEqual(newy, "1"))
 							{
-								if (AsNumber(newy) < 4)
+								if (AsNumber(newx) < 4)
 								{
-									newy = rnd.Next(5, 34).ToString(cul);
+									newx = rnd.Next(5, 34).ToString(cul);
 								}
 							}
 						}
-						while (__main_getscreen(newy, newx) == CharCode(var__main_playerchar));
-						__main_setscreen(CharCode(temp), newy, newx);
+						while (__main_getscreen(newx, newy) == CharCode(var__main_playerchar));
+						__main_setscreen(CharCode(symbol), newx, newy);
 						System.Threading.Thread.Sleep(30);
 						i = i + 1;
 					}

@@ -73,8 +73,7 @@ namespace Dbasic
 				__main_cls();
 				__main_message(var__main_stamptype + "!", "1", "2", "0");
 				__main_delay("1");
-				string intro = ((string[])var__main_v)[81];
-				__main_message(intro == null ? "" : intro, "1", "4", "0");
+				__main_message(((string[])var__main_v)[81] ?? "", "1", "4", "0");
 				__main_delay("2");
 				__main_cls();
 
@@ -156,13 +155,11 @@ namespace Dbasic
 						// Stampbug 227 selects message 82; any other value uses message 83.
 						if (LCompareEqual(var__main_stampbug, "227"))
 						{
-							string lost = ((string[])var__main_v)[82];
-							__main_message(lost == null ? "" : lost, "1", "2", "0");
+							__main_message(((string[])var__main_v)[82] ?? "", "1", "2", "0");
 						}
 						else
 						{
-							string lost = ((string[])var__main_v)[83];
-							__main_message(lost == null ? "" : lost, "1", "2", "0");
+							__main_message(((string[])var__main_v)[83] ?? "", "1", "2", "0");
 						}
 						__main_delay("2");
 						__main_victim();
@@ -175,8 +172,7 @@ namespace Dbasic
 
 				var__main_acceptnav = "false";
 				__main_cls();
-				string done = ((string[])var__main_v)[84];
-				__main_message(done == null ? "" : done, "1", "2", "0");
+				__main_message(((string[])var__main_v)[84] ?? "", "1", "2", "0");
 				__main_delay("2");
 				__main_drawmap();
 				return "";

@@ -248,7 +248,7 @@ return "";
 }
 
 private string __main_form1_mouseup(string var__main_fx, string var__main_fy){
-string heightSpan, originY, screenWidthText, zone, direction, areaHeightText, originX;
+string heightSpan, zone, direction;
 try {
 // Taps are ignored while the about panel is shown, and while acceptnav is "false", which is set
 // during a move.
@@ -299,12 +299,8 @@ return "";
 // reach this branch.
 if( this.Other.SubString(var__main_state, 0, 5) == this.Other.SubString(((string[])var__main_v)[12] ?? "", 0, 5)) {
 var__main_acceptnav = "false";
-originX = "0";
-originY = "0";
-screenWidthText = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul);
-areaHeightText = (200*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))).ToString(cul);
-var__main_x = (( screenWidthText == "" ? 0 : double.Parse(screenWidthText, cul) ) - ( originX == "" ? 0 : double.Parse(originX, cul) )).ToString(cul);
-heightSpan = (( areaHeightText == "" ? 0 : double.Parse(areaHeightText, cul) ) - ( originY == "" ? 0 : double.Parse(originY, cul) )).ToString(cul);
+var__main_x = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul);
+heightSpan = (200*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))).ToString(cul);
 zone = "0";
 // The two diagonals of the w by h playfield split it into four triangles. Bit 1 means on or below
 // the top-left to bottom-right diagonal, and bit 2 means on or right of the other diagonal. The
@@ -338,12 +334,8 @@ return "";
 }
 if( LCompareEqual(var__main_state, "AwaitingInput")) {
 if( (( var__main_fy == "" ? 0 : double.Parse(var__main_fy, cul) ) < (200*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))))) {
-originX = "0";
-originY = "0";
-screenWidthText = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul);
-areaHeightText = (200*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))).ToString(cul);
-var__main_x = (( screenWidthText == "" ? 0 : double.Parse(screenWidthText, cul) ) - ( originX == "" ? 0 : double.Parse(originX, cul) )).ToString(cul);
-heightSpan = (( areaHeightText == "" ? 0 : double.Parse(areaHeightText, cul) ) - ( originY == "" ? 0 : double.Parse(originY, cul) )).ToString(cul);
+var__main_x = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul);
+heightSpan = (200*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))).ToString(cul);
 direction = "0";
 // Same four-triangle split as above, but with strict comparisons, so a tap exactly on a diagonal
 // falls to the lower zone number.

@@ -118,16 +118,13 @@ namespace Dbasic
         private string __main_deathrays()
         {
             string ret_string = "";
-            string var__main_a = "";
             string var__main_c = "";
             string var__main_e = "";
             string var__main_f = "";
             string var__main_m = "";
             string var__main_s = "";
-            string var__main_w = "";
             string var__main_x = "";
             string var__main_y = "";
-            string var__main_rc = "";
             string var__main_z = "";
             string var__main_d = "";
             string var__main_i = "";
@@ -136,10 +133,8 @@ namespace Dbasic
                 ((string[])var__main_drz)[(int)(0)] = "0";
                 var__main_x = "false";
                 __main_cls();
-                string var__main_raystitle = ((string[])var__main_v)[(int)(19)];
-                var__main_c = var__main_raystitle;
                 // The title text is shown for a moment before the screen is cleared for the rays.
-                __main_message((var__main_raystitle == null ? "" : var__main_c), "1", "3", "0");
+                __main_message(((string[])var__main_v)[19] ?? "", "1", "3", "0");
                 var__main_d = "1";
                 // Clears the 40-column grid of cells already hit by a ray. A cell index is column
                 // + (row - 1) * 40, so indices 1..1000 cover 40 columns by 25 rows; index 0 is
@@ -201,8 +196,7 @@ namespace Dbasic
                     {
                         if (((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) < (40d))
                         {
-                            var__main_rc = ((string[])var__main_tmpscreen)[(int)((((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))];
-                            var__main_e = var__main_rc;
+                            var__main_e = ((string[])var__main_tmpscreen)[(int)((((var__main_d == "" ? 0 : double.Parse(var__main_d, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))];
                             // A cell already crossed by an earlier ray is drawn with a different
                             // tile than a fresh cell. The cell is then marked "1", so later rays
                             // see the crossing.
@@ -239,8 +233,7 @@ namespace Dbasic
                     {
                         if (((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) > (0d))
                         {
-                            var__main_rc = ((string[])var__main_tmpscreen)[(int)((((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))];
-                            var__main_f = var__main_rc;
+                            var__main_f = ((string[])var__main_tmpscreen)[(int)((((var__main_s == "" ? 0 : double.Parse(var__main_s, cul))) + (((var__main_m == "" ? 0 : double.Parse(var__main_m, cul))) - 1) * 40))];
                             if (LCompareEqual((var__main_f == null ? "" : var__main_f), "0"))
                             {
                                 __main_message(((char)(128)).ToString(cul), (var__main_s == "" ? 0 : double.Parse(var__main_s, cul)).ToString(cul), (var__main_m == "" ? 0 : double.Parse(var__main_m, cul)).ToString(cul), "0");
@@ -273,9 +266,7 @@ namespace Dbasic
                 // redrawn; otherwise the victim sequence runs.
                 if (LCompareEqual(var__main_x, "false"))
                 {
-                    string var__main_nearmsg = ((string[])var__main_v)[(int)(21)];
-                    var__main_a = var__main_nearmsg;
-                    __main_message((var__main_nearmsg == null ? "" : var__main_a), "1", "2", "0");
+                    __main_message(((string[])var__main_v)[21] ?? "", "1", "2", "0");
                     __main_delay("2");
                     __main_drawmap();
                 }
@@ -283,9 +274,7 @@ namespace Dbasic
                 {
                     if (LCompareEqual(var__main_x, "true"))
                     {
-                        string var__main_zappedmsg = ((string[])var__main_v)[(int)(22)];
-                        var__main_w = var__main_zappedmsg;
-                        __main_message((var__main_zappedmsg == null ? "" : var__main_w), "1", "2", "0");
+                        __main_message(((string[])var__main_v)[22] ?? "", "1", "2", "0");
                         __main_delay("2");
                         __main_victim();
                     }
@@ -501,14 +490,11 @@ namespace Dbasic
         private string __main_crusher(string var__main_crstate, string var__main_crusherchar)
         {
             string ret_string = "";
-            string var__main_temp = "";
-            string var__main_a = "";
-            string var__main_z = "";
+            string var__main_letter = "";
             string var__main_r = "";
-            string var__main_b = "";
             try
             {
-                var__main_temp = "0";
+                var__main_letter = "0";
                 // State "0" sets up the encounter; state "1" handles a key press. Setup falls
                 // through into the shared descend step below.
                 if (LCompareEqual(var__main_crstate, "0"))
@@ -517,9 +503,7 @@ namespace Dbasic
                     var__main_crx = "0";
                     var__main_crn = "0";
                     __main_cls();
-                    string var__main_crushertitle = ((string[])var__main_v)[(int)(25)];
-                    var__main_a = var__main_crushertitle;
-                    __main_message((var__main_crushertitle == null ? "" : var__main_a), "1", "1", "0");
+                    __main_message(((string[])var__main_v)[25] ?? "", "1", "1", "0");
                     var__main_r = "1";
                     while (((var__main_r == "" ? 0 : double.Parse(var__main_r, cul))) <= 40d)
                     {
@@ -547,13 +531,11 @@ namespace Dbasic
                 {
                     // Converts a letter key to 1..26, for example 'A' (65) - 64 = 1 and 'Z' = 26.
                     // This matches the range of crx.
-                    var__main_temp = (((int)(var__main_crusherchar[0])) - 64d).ToString(cul);
-                    if (CompareEqual(var__main_temp, var__main_crx))
+                    var__main_letter = (((int)(var__main_crusherchar[0])) - 64d).ToString(cul);
+                    if (CompareEqual(var__main_letter, var__main_crx))
                     {
                         __main_cls();
-                        string var__main_escapedmsg = ((string[])var__main_v)[(int)(24)];
-                        var__main_z = var__main_escapedmsg;
-                        __main_message((var__main_escapedmsg == null ? "" : var__main_z), "1", "2", "0");
+                        __main_message(((string[])var__main_v)[24] ?? "", "1", "2", "0");
                         __main_delay("2");
                         __main_drawmap();
                         return ret_string;
@@ -574,9 +556,7 @@ namespace Dbasic
                 if (((var__main_crn == "" ? 0 : double.Parse(var__main_crn, cul))) > (22d))
                 {
                     __main_cls();
-                    string var__main_crushedmsg = ((string[])var__main_v)[(int)(26)];
-                    var__main_b = var__main_crushedmsg;
-                    __main_message((var__main_crushedmsg == null ? "" : var__main_b), "1", "2", "0");
+                    __main_message(((string[])var__main_v)[26] ?? "", "1", "2", "0");
                     __main_delay("2");
                     __main_victim();
                     return ret_string;
