@@ -52,7 +52,7 @@ namespace Dbasic
 					__main_message(var__main_gamb, "0", "0", "0");
 					// gamd keeps this first total until type "1" compares against it, so it must
 					// not be reused between the two calls.
-					var__main_gamd = NumberText(AsNumber(var__main_gama) + AsNumber(var__main_gamb));
+					var__main_gamd = FormatNumber(ParseNumber(var__main_gama) + ParseNumber(var__main_gamb));
 					__main_message("  =  " + var__main_gamd, "0", "0", "0");
 					__main_delay("2");
 
@@ -81,14 +81,14 @@ namespace Dbasic
 					}
 					// The choice between phrases 85 and 86 bounds each die: 1 to 6 for higher, 1 to 3
 					// for lower.
-					var__main_gama = rnd.Next(1, (int)(AsNumber(var__main_gama) + 1d)).ToString(cul);
-					var__main_gamb = rnd.Next(1, (int)(AsNumber(var__main_gamb) + 1d)).ToString(cul);
+					var__main_gama = rnd.Next(1, (int)(ParseNumber(var__main_gama) + 1d)).ToString(cul);
+					var__main_gamb = rnd.Next(1, (int)(ParseNumber(var__main_gamb) + 1d)).ToString(cul);
 					__main_cls();
 					__main_message(Phrase(75), "1", "2", "0");
 					__main_message(var__main_gama + Phrase(72), "5", "4", "0");
 					__main_delay("1");
 					__main_message(var__main_gamb, "0", "0", "0");
-					var__main_gama = NumberText(AsNumber(var__main_gama) + AsNumber(var__main_gamb));
+					var__main_gama = FormatNumber(ParseNumber(var__main_gama) + ParseNumber(var__main_gamb));
 					__main_message("  =  " + var__main_gama, "0", "0", "0");
 					__main_delay("2");
 					__main_message(Phrase(76), "1", "8", "0");
@@ -100,7 +100,7 @@ namespace Dbasic
 						__main_delay("4");
 						// gamd holds the player's total from the invite roll; gama now holds the
 						// new total. On a tie the player wins under either branch.
-						if (AsNumber(var__main_gamd) < AsNumber(var__main_gama))
+						if (ParseNumber(var__main_gamd) < ParseNumber(var__main_gama))
 						{
 							outcome = "L";
 						}
@@ -113,7 +113,7 @@ namespace Dbasic
 					{
 						__main_message(Phrase(78), "0", "0", "0");
 						__main_delay("4");
-						if (AsNumber(var__main_gamd) > AsNumber(var__main_gama))
+						if (ParseNumber(var__main_gamd) > ParseNumber(var__main_gama))
 						{
 							outcome = "L";
 						}
@@ -184,10 +184,10 @@ namespace Dbasic
 
 				// All positions are in base units scaled by m; with m = 2 the delete key sits at
 				// left 522, top 402.
-				__main_butdel.Left = (int)(261d * AsNumber(var__main_m));
-				__main_butenter.Left = (int)(261d * AsNumber(var__main_m));
-				__main_butdel.Top = (int)(201d * AsNumber(var__main_m));
-				__main_butenter.Top = (int)(221d * AsNumber(var__main_m));
+				__main_butdel.Left = (int)(261d * ParseNumber(var__main_m));
+				__main_butenter.Left = (int)(261d * ParseNumber(var__main_m));
+				__main_butdel.Top = (int)(201d * ParseNumber(var__main_m));
+				__main_butenter.Top = (int)(221d * ParseNumber(var__main_m));
 
 				for (int i = 0; i < letterButtons.Length; i++)
 				{
@@ -195,8 +195,8 @@ namespace Dbasic
 					// 241, index 13 (N) wraps back to column 1 on row 221.
 					double column = 1d + 20d * (i % 13);
 					double row = i < 13 ? 201d : 221d;
-					letterButtons[i].Left = (int)(column * AsNumber(var__main_m));
-					letterButtons[i].Top = (int)(row * AsNumber(var__main_m));
+					letterButtons[i].Left = (int)(column * ParseNumber(var__main_m));
+					letterButtons[i].Top = (int)(row * ParseNumber(var__main_m));
 				}
 
 				for (int i = 0; i < letterButtons.Length; i++)
@@ -221,8 +221,8 @@ namespace Dbasic
 			{
 				// Zero or less keeps the current cursor, so "0","0" continues printing right after
 				// the previous text.
-				if (AsNumber(var__main_myx) > 0) var__main_cursorx = var__main_myx;
-				if (AsNumber(var__main_myy) > 0) var__main_cursory = var__main_myy;
+				if (ParseNumber(var__main_myx) > 0) var__main_cursorx = var__main_myx;
+				if (ParseNumber(var__main_myy) > 0) var__main_cursory = var__main_myy;
 				if (var__main_rvson.ToLower(cul) == "true")
 				{
 					int index = 0;
@@ -244,7 +244,7 @@ namespace Dbasic
 				if (LCompareEqual(var__main_mycrlf, "1"))
 				{
 					var__main_cursorx = "1";
-					var__main_cursory = NumberText(AsNumber(var__main_cursory) + 1);
+					var__main_cursory = FormatNumber(ParseNumber(var__main_cursory) + 1);
 					// Row 25 is the last row; a line feed from it stays on 25 instead of moving to
 					// 26.
 					if (LCompareEqual(var__main_cursory, "26")) var__main_cursory = "25";
@@ -297,30 +297,30 @@ namespace Dbasic
 					var__main_multiytmp = var__main_multiy;
 					if (LCompareEqual(var__main_mind, "0")) // up
 					{
-						if (AsNumber(var__main_multiy) > 1) // top
+						if (ParseNumber(var__main_multiy) > 1) // top
 						{
-							var__main_multiy = NumberText(AsNumber(var__main_multiy) - 1);
+							var__main_multiy = FormatNumber(ParseNumber(var__main_multiy) - 1);
 						}
 					}
 					if (LCompareEqual(var__main_mind, "3")) // down
 					{
-						if (AsNumber(var__main_multiy) < 25) // bot
+						if (ParseNumber(var__main_multiy) < 25) // bot
 						{
-							var__main_multiy = NumberText(AsNumber(var__main_multiy) + 1);
+							var__main_multiy = FormatNumber(ParseNumber(var__main_multiy) + 1);
 						}
 					}
 					if (LCompareEqual(var__main_mind, "1")) // left
 					{
-						if (AsNumber(var__main_multix) > 1) // left
+						if (ParseNumber(var__main_multix) > 1) // left
 						{
-							var__main_multix = NumberText(AsNumber(var__main_multix) - 1);
+							var__main_multix = FormatNumber(ParseNumber(var__main_multix) - 1);
 						}
 					}
 					if (LCompareEqual(var__main_mind, "2")) // right
 					{
-						if (AsNumber(var__main_multix) < 40) // right
+						if (ParseNumber(var__main_multix) < 40) // right
 						{
-							var__main_multix = NumberText(AsNumber(var__main_multix) + 1);
+							var__main_multix = FormatNumber(ParseNumber(var__main_multix) + 1);
 						}
 					}
 					// A move blocked by the edge leaves the position unchanged and costs nothing;
@@ -333,7 +333,7 @@ namespace Dbasic
 					string underPlayer = __main_getscreen(var__main_multix, var__main_multiy);
 					// Stepping onto the creature or running past the deadline loses; the deadline
 					// is only checked when the player actually moves.
-					if (underPlayer == CharCode(symbol) || DateTime.Now.Ticks > AsNumber(var__main_dateplus60))
+					if (underPlayer == CharCode(symbol) || DateTime.Now.Ticks > ParseNumber(var__main_dateplus60))
 					{
 						__main_setscreen("170", var__main_multix, var__main_multiy);
 						__main_setscreen("32", var__main_multixtmp, var__main_multiytmp);
@@ -361,7 +361,7 @@ namespace Dbasic
 				}
 				// The counter cycles 1 to 6 and resets, so the creature spreads on the first call
 				// and then every sixth accepted move.
-				var__main_multispread = NumberText(AsNumber(var__main_multispread) + 1);
+				var__main_multispread = FormatNumber(ParseNumber(var__main_multispread) + 1);
 				if (LCompareEqual(var__main_multispread, "1"))
 				{
 					int i = 1;
@@ -378,7 +378,7 @@ namespace Dbasic
 							// off and beside the target at 1,1.
 							if (LCompareEqual(newy, "1"))
 							{
-								if (AsNumber(newx) < 4)
+								if (ParseNumber(newx) < 4)
 								{
 									newx = rnd.Next(5, 34).ToString(cul);
 								}
@@ -402,18 +402,6 @@ namespace Dbasic
 			}
 
 			return "";
-		}
-
-		private static double AsNumber(string text)
-		{
-			// An empty string counts as zero; any other non-numeric text throws and is reported by
-			// the caller's catch.
-			return text == "" ? 0d : double.Parse(text, cul);
-		}
-
-		private static string NumberText(double number)
-		{
-			return number.ToString(cul);
 		}
 
 		private static string CharCode(string text)

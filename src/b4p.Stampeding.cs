@@ -9,29 +9,28 @@ namespace Dbasic
 		private string __main_stampeding(string var__main_stamptype, string var__main_stampbug)
 		{
 			// Empty text parses as 0; cell also maps null to 0 for unset array entries.
-			Func<string, double> num = text => text == "" ? 0d : double.Parse(text, cul);
 			Func<string, double> cell = text => text == null ? 0d : double.Parse(text == "" ? "0" : text, cul);
 
 			Action<Bitmap, int, int, string> drawTile = (bitmap, line, index, rowText) =>
 			{
 				string tile = ((string[,])var__main_arr)[line, index];
-				double size = num(var__main_imgsize);
-				double offset = num(var__main_offsetx1);
+				double size = ParseNumber(var__main_imgsize);
+				double offset = ParseNumber(var__main_offsetx1);
 				__main_form1.drawImage(__main_form1.foreGraphics, bitmap,
 					(int)(cell(tile) * size + offset),
-					(int)(num(rowText) * size),
+					(int)(ParseNumber(rowText) * size),
 					(int)(cell(tile) * size + size + offset),
-					(int)(num(rowText) * size + size));
+					(int)(ParseNumber(rowText) * size + size));
 			};
 
 			Action<Bitmap, string, double, double> drawStamp = (bitmap, columnText, top, bottom) =>
 			{
-				double size = num(var__main_imgsize);
-				double offset = num(var__main_offsetx1);
+				double size = ParseNumber(var__main_imgsize);
+				double offset = ParseNumber(var__main_offsetx1);
 				__main_form1.drawImage(__main_form1.foreGraphics, bitmap,
-					(int)(num(columnText) * size + offset),
+					(int)(ParseNumber(columnText) * size + offset),
 					(int)(size * top),
-					(int)(num(columnText) * size + size + offset),
+					(int)(ParseNumber(columnText) * size + size + offset),
 					(int)(size * bottom));
 			};
 
@@ -51,7 +50,7 @@ namespace Dbasic
 					double lineValue = double.Parse(lineText, cul);
 					while (lineValue <= 2d)
 					{
-						((string[,])var__main_arr)[(int)num(lineText), (int)num(columnText)] = "0";
+						((string[,])var__main_arr)[(int)ParseNumber(lineText), (int)ParseNumber(columnText)] = "0";
 						lineValue = lineValue + 1d;
 						lineText = lineValue.ToString(cul);
 					}
@@ -63,8 +62,8 @@ namespace Dbasic
 				columnValue = double.Parse(columnText, cul);
 				while (columnValue <= 106d)
 				{
-					((string[,])var__main_arr)[1, (int)num(columnText)] = rnd.Next(7, 21).ToString(cul);
-					((string[,])var__main_arr)[2, (int)num(columnText)] = rnd.Next(21, 34).ToString(cul);
+					((string[,])var__main_arr)[1, (int)ParseNumber(columnText)] = rnd.Next(7, 21).ToString(cul);
+					((string[,])var__main_arr)[2, (int)ParseNumber(columnText)] = rnd.Next(21, 34).ToString(cul);
 					columnValue = columnValue + 1d;
 					columnText = columnValue.ToString(cul);
 				}
@@ -88,23 +87,23 @@ namespace Dbasic
 						// Each row first redraws tile 0 over the cell shown there on the previous
 						// step (step-1+row), then draws the current cell; e.g. step 5, row 3
 						// blanks column 7 and draws column 8.
-						int passed = (int)(num(stepText) - 1d + num(rowText));
+						int passed = (int)(ParseNumber(stepText) - 1d + ParseNumber(rowText));
 						drawTile(this.Other.GetBitmapFromString(__main_imagelist1[0]), 1, passed, rowText);
 						drawTile(this.Other.GetBitmapFromString(__main_imagelist1[0]), 2, passed, rowText);
 
 						// Columns below 20 or above 106 were never given hazards, so they always
 						// get tile 0; only the randomized band 20..106 uses the stampbug image.
-						if (num(stepText) + num(rowText) < 20d || num(stepText) + num(rowText) > 106d)
+						if (ParseNumber(stepText) + ParseNumber(rowText) < 20d || ParseNumber(stepText) + ParseNumber(rowText) > 106d)
 						{
-							int current = (int)(num(stepText) + num(rowText));
+							int current = (int)(ParseNumber(stepText) + ParseNumber(rowText));
 							drawTile(this.Other.GetBitmapFromString(__main_imagelist1[0]), 1, current, rowText);
 							drawTile(this.Other.GetBitmapFromString(__main_imagelist1[0]), 2, current, rowText);
 						}
 						else
 						{
-							int current = (int)(num(stepText) + num(rowText));
-							drawTile(this.Other.GetBitmapFromString(__main_imagelist1[(int)num(var__main_stampbug)]), 1, current, rowText);
-							drawTile(this.Other.GetBitmapFromString(__main_imagelist1[(int)num(var__main_stampbug)]), 2, current, rowText);
+							int current = (int)(ParseNumber(stepText) + ParseNumber(rowText));
+							drawTile(this.Other.GetBitmapFromString(__main_imagelist1[(int)ParseNumber(var__main_stampbug)]), 1, current, rowText);
+							drawTile(this.Other.GetBitmapFromString(__main_imagelist1[(int)ParseNumber(var__main_stampbug)]), 2, current, rowText);
 						}
 
 						// The marker is redrawn once per step, on row 4, after that row's hazards
@@ -134,11 +133,11 @@ namespace Dbasic
 					// Collision check reads column step+4, the cell drawn on screen row 4
 					// (step-1+row with row 4 plus one), which is where the player's marker sits;
 					// the marker's stampx is compared as text against the hazard value.
-					string first = ((string[,])var__main_arr)[1, (int)(num(stepText) + 4d)];
+					string first = ((string[,])var__main_arr)[1, (int)(ParseNumber(stepText) + 4d)];
 					bool hit = CompareEqual(first == null ? "" : first, var__main_stampx);
 					if (!hit)
 					{
-						string second = ((string[,])var__main_arr)[2, (int)(num(stepText) + 4d)];
+						string second = ((string[,])var__main_arr)[2, (int)(ParseNumber(stepText) + 4d)];
 						hit = CompareEqual(second == null ? "" : second, var__main_stampx);
 					}
 
@@ -149,7 +148,7 @@ namespace Dbasic
 						var__main_acceptnav = "false";
 						drawStamp(this.Other.GetBitmapFromString(__main_imagelist1[0]), var__main_oldstampx, 3d, 4d);
 						drawStamp(this.Other.GetBitmapFromString(__main_imagelist1[141]), var__main_stampx, 3d, 4d);
-						drawStamp(this.Other.GetBitmapFromString(__main_imagelist2[(int)num(var__main_stampbug)]), var__main_stampx, 4d, 5d);
+						drawStamp(this.Other.GetBitmapFromString(__main_imagelist2[(int)ParseNumber(var__main_stampbug)]), var__main_stampx, 4d, 5d);
 						__main_delay("1");
 						__main_cls();
 						// Stampbug 227 selects message 82; any other value uses message 83.
