@@ -19,7 +19,7 @@ namespace Dbasic.EnhancedControls {
 	public class CEnhancedObject {
 		private b4p program;
 		// Each library object the program creates, with its name.
-		public Hashtable htShemotAzamim = new Hashtable();
+		public Hashtable htObjectNames = new Hashtable();
 		public CEnhancedObject(b4p program) {
 			this.program = program;
 		}

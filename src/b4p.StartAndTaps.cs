@@ -14,9 +14,9 @@ try {
 htControls.Remove("__main_pachscr");
 __main_pachscr = new pachScreen.pachScreen();
 htControls.Add("__main_pachscr", __main_pachscr);
-if(!CEnhancedObject.htShemotAzamim.Contains(__main_pachscr))
+if(!CEnhancedObject.htObjectNames.Contains(__main_pachscr))
 {
-CEnhancedObject.htShemotAzamim.Add(__main_pachscr, "__main_pachscr");
+CEnhancedObject.htObjectNames.Add(__main_pachscr, "__main_pachscr");
 }
 // The orientation is captured before the options file can change it, so it can be restored later.
 var__main_putbackorient = __main_pachscr.Orientation.ToString(cul);
@@ -57,9 +57,9 @@ __main_form1.show();
 htControls.Remove("__main_objformlib");
 __main_objformlib = new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","Form1"), this);
 htControls.Add("__main_objformlib", __main_objformlib);
-if(!CEnhancedObject.htShemotAzamim.Contains(__main_objformlib))
+if(!CEnhancedObject.htObjectNames.Contains(__main_objformlib))
 {
-CEnhancedObject.htShemotAzamim.Add(__main_objformlib, "__main_objformlib");
+CEnhancedObject.htObjectNames.Add(__main_objformlib, "__main_objformlib");
 }
 __main_objformlib.FullScreen(true, true);
 __main_form1.BackColor = System.Drawing.Color.FromArgb(-16777216);

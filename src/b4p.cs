@@ -120,8 +120,8 @@ namespace Dbasic {
 		public void CloseProgram() {
 			this.quitFlag = true;
 			shownForm = null;
-			if (CEnhancedObject.htShemotAzamim != null) {
-				CEnhancedObject.htShemotAzamim.Clear();
+			if (CEnhancedObject.htObjectNames != null) {
+				CEnhancedObject.htObjectNames.Clear();
 			}
 			foreach(System.Collections.DictionaryEntry de in htStreams) {
 				IStream o = (IStream) de.Value;
