@@ -4,8 +4,6 @@ namespace Dbasic
 {
 	public partial class b4p
 	{
-		// Game play
-
 		private string __main_gambler(string var__main_gamtype, string var__main_gaminput)
 		{
 			string outcome = "";

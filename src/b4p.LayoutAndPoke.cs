@@ -13,7 +13,6 @@ namespace Dbasic {
 		private string __main_adjustimages()
 		{
 			{
-			// name: adjustImages
 				try { 
 // The exit and info buttons get fixed base sizes times m, not their current sizes. This makes
 // repeated calls give the same result for them.
@@ -116,7 +115,7 @@ __main_butlang.BringToFront();
 					return "";} catch (Exception __main_adjustimages_ex) { 
 						ShowError(__main_adjustimages_ex, "__main_adjustimages");
 						return "";
-					} finally {}
+					}
 			}
 		}
 
@@ -128,29 +127,27 @@ __main_butlang.BringToFront();
 		private string __main_poke(string var__main_pokeaddr, string var__main_pokevalue, string var__main_pokervson)
 		{
 			{
-			// name: poke
-			// subname: addr,value
 				try { string var__main_screenrow;
 var__main_screenrow= "";
 string var__main_screencol;
 var__main_screencol= "";
-string var__main_temp;
-var__main_temp= "";
+string var__main_cellindex;
+var__main_cellindex= "";
 // Converts the address into a 1-based cell index: 32768 maps to 1. The same index is used to store
 // into var__main_tmpscreen, so slot 0 is never written from here. Example: address 32850 gives 83.
-var__main_temp=(((var__main_pokeaddr == "" ? 0 : double.Parse(var__main_pokeaddr, cul))-32768+1)).ToString(cul);
+var__main_cellindex=(((var__main_pokeaddr == "" ? 0 : double.Parse(var__main_pokeaddr, cul))-32768+1)).ToString(cul);
 var__main_screenrow = "1";
 var__main_screencol = "0";
 // Splits the index into 40-column rows by repeated subtraction, starting at row 1. Example: 83
 // goes 83 → 43 → 3, giving row 3, column 3. Any index below 40 stays on row 1, including zero or
 // negative values from addresses under 32768.
-while (!((var__main_temp == "" ? 0 : double.Parse(var__main_temp, cul))<40)) {
+while (!((var__main_cellindex == "" ? 0 : double.Parse(var__main_cellindex, cul))<40)) {
 var__main_screenrow = ((var__main_screenrow == "" ? 0 : double.Parse(var__main_screenrow, cul))+1).ToString(cul);
-var__main_temp = ((var__main_temp == "" ? 0 : double.Parse(var__main_temp, cul))-40).ToString(cul);
+var__main_cellindex = ((var__main_cellindex == "" ? 0 : double.Parse(var__main_cellindex, cul))-40).ToString(cul);
 				}
 // The column is whatever remains after the loop, in the range 0 to 39 for any index of 0 or more.
 // Row is counted from 1, column from 0.
-var__main_screencol = var__main_temp;
+var__main_screencol = var__main_cellindex;
 if (LCompareEqual(var__main_pokervson, "1")){
 var__main_rvson= "true";} else {
 var__main_rvson= "false";}
@@ -167,7 +164,7 @@ var__main_rvson= "false";
 					return "";} catch (Exception __main_poke_ex) { 
 						ShowError(__main_poke_ex, "__main_poke");
 						return "";
-					} finally {}
+					}
 			}
 		}
     }

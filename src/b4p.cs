@@ -146,7 +146,6 @@ namespace Dbasic {
 			GC.Collect();
 			System.Windows.Forms.Cursor.Current = Cursors.Default;
 		}
-		// Variables here...
 		private String[]	var__main_args;
 		/// <summary>
 		/// Startup order matters: library objects first, then initialize, then _globals, which
