@@ -122,7 +122,6 @@ public partial class b4p
 	}
 	private string __main_shrinkscromp(string var__main_shrscrtype) {
 		string mode = "";
-		string result;
 		try {
 			// Only type "170" redraws with mode "1". Every other value uses mode "0".
 			if (LCompareEqual(var__main_shrscrtype, "170")) {
@@ -161,13 +160,12 @@ public partial class b4p
 			__main_poke(var__main_c8, "32", "0");
 			var__main_c8 = FormatNumber(ParseNumber(var__main_c8) - 41d);
 			__main_poke(var__main_c8, var__main_d1, mode);
-			result = "";
+			return "";
 		}
 		catch (Exception ex) {
 			ShowError(ex, "__main_shrinkscromp");
-			result = "";
+			return "";
 		}
-		return result;
 	}
 	private string __main_b03_click() {
 		try {
@@ -248,17 +246,15 @@ public partial class b4p
 		}
 	}
 	private string __main_cls() {
-		string result;
 		try {
 			// Clears by drawing image 0 across the full screen width and 200 * m pixels high.
 			__main_form1.drawImage(__main_form1.foreGraphics, Other.GetBitmapFromString(__main_imagelist1[0]), 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, (int)(200d * ParseNumber(var__main_m)));
-			result = "";
+			return "";
 		}
 		catch (Exception ex) {
 			ShowError(ex, "__main_cls");
-			result = "";
+			return "";
 		}
-		return result;
 	}
 	private string __main_gorilla(string var__main_gtype, string var__main_galpha) {
 		try {
@@ -435,17 +431,15 @@ public partial class b4p
 		}
 	}
 	private string __main_setscreen(string var__main_sschar, string var__main_setx, string var__main_sety) {
-		string result;
 		try {
 			((string[])var__main_tmpscreen)[(int)(ParseNumber(var__main_setx) + (ParseNumber(var__main_sety) - 1d) * 40d)] = var__main_sschar;
 			__main_message(((char)(ushort)ParseNumber(var__main_sschar)).ToString(cul), var__main_setx, var__main_sety, "0");
-			result = "";
+			return "";
 		}
 		catch (Exception ex) {
 			ShowError(ex, "__main_setscreen");
-			result = "";
+			return "";
 		}
-		return result;
 	}
 	private string __main_drawmap() {
 		try {

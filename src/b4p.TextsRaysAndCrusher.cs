@@ -117,7 +117,6 @@ namespace Dbasic
         }
         private string __main_deathrays()
         {
-            string ret_string = "";
             string var__main_c = "";
             string var__main_e = "";
             string var__main_f = "";
@@ -284,7 +283,7 @@ namespace Dbasic
             {
                 ShowError(ex, "__main_deathrays");
             }
-            return ret_string;
+            return "";
         }
         private string __main_b10_click()
         {
@@ -489,7 +488,6 @@ namespace Dbasic
         }
         private string __main_crusher(string var__main_crstate, string var__main_crusherchar)
         {
-            string ret_string = "";
             string var__main_letter = "";
             string var__main_r = "";
             try
@@ -538,7 +536,7 @@ namespace Dbasic
                         __main_message(((string[])var__main_v)[24] ?? "", "1", "2", "0");
                         __main_delay("2");
                         __main_drawmap();
-                        return ret_string;
+                        return "";
                     }
                 }
                 // Every call, including setup and each wrong letter, moves the crusher down one
@@ -559,7 +557,7 @@ namespace Dbasic
                     __main_message(((string[])var__main_v)[26] ?? "", "1", "2", "0");
                     __main_delay("2");
                     __main_victim();
-                    return ret_string;
+                    return "";
                 }
                 // Re-enables input for the next guess. keydown also sets it after returning.
                 var__main_acceptnav = "true";
