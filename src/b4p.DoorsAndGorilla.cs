@@ -433,7 +433,7 @@ public partial class b4p
 	private string __main_setscreen(string var__main_sschar, string var__main_setx, string var__main_sety) {
 		try {
 			((string[])var__main_tmpscreen)[(int)(ParseNumber(var__main_setx) + (ParseNumber(var__main_sety) - 1d) * 40d)] = var__main_sschar;
-			__main_message(((char)(ushort)ParseNumber(var__main_sschar)).ToString(cul), var__main_setx, var__main_sety, "0");
+			__main_message(((char)ParseNumber(var__main_sschar)).ToString(cul), var__main_setx, var__main_sety, "0");
 			return "";
 		}
 		catch (Exception ex) {

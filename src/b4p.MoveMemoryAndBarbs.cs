@@ -61,7 +61,7 @@ namespace Dbasic
 			var__main_memorycodepos = ((var__main_memorycodepos == "" ? 0 : double.Parse(var__main_memorycodepos, cul)) + 1).ToString(cul);
 			// Checks the answer so far against the same-length prefix of the code, ignoring case,
 			// so a wrong letter ends the game at once instead of after all five.
-			if (string.Compare(var__main_memoryanswer, Other.SubString(var__main_memorycode, (0), (int)(var__main_memoryanswer.Length)), true, cul) != 0) {
+			if (string.Compare(var__main_memoryanswer, Other.SubString(var__main_memorycode, 0, var__main_memoryanswer.Length), true, cul) != 0) {
 				__main_cls();
 				__main_message(((string[])var__main_v)[51] ?? "", "1", "2","0");
 				__main_delay("2");

@@ -93,10 +93,10 @@ var__main_offsetx1 = "80";
 __main_adjustimages();
 // Grey band between y = 200*m and 240*m, full screen width. On a doubled screen that is rows 400
 // to 480.
-__main_form1.line(__main_form1.foreGraphics,     (int) (0*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)))
+__main_form1.line(__main_form1.foreGraphics,     0
 ,     (int) (200*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)))
 , (int) System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width
-,     (int) (240*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))), System.Drawing.Color.FromArgb(System.Drawing.Color.FromArgb(128, 128, 128).ToArgb()), true, true);
+,     (int) (240*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))), System.Drawing.Color.FromArgb(128, 128, 128), true, true);
 __main_logo.BringToFront();
 __main_butexit.BringToFront();
 __main_butinfo.BringToFront();
