@@ -106,7 +106,7 @@ __main_butrotate.BringToFront();
 
 // The language button is placed relative to butinfo in the same way, so butinfo must be positioned
 // first.
-__main_butlang.Left=(int)(__main_butinfo.Left-((16*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)))));
+__main_butlang.Left=(int)(__main_butinfo.Left-(16*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
 __main_butlang.Top=(int)(__main_butinfo.Top+(3*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul))));
 __main_butlang.Width=(int)(__main_butlang.Width*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));
 __main_butlang.Height=(int)(__main_butlang.Height*(var__main_m == "" ? 0 : double.Parse(var__main_m, cul)));

@@ -8,7 +8,7 @@ namespace Dbasic
 	{
 		private string __main_stampeding(string var__main_stamptype, string var__main_stampbug)
 		{
-			// Empty text parses as 0; cell also maps null to 0 for unset array entries.
+			// cell reads null (an unset array entry) and empty text as 0.
 			Func<string, double> cell = text => text == null ? 0d : double.Parse(text == "" ? "0" : text, cul);
 
 			Action<Bitmap, int, int, string> drawTile = (bitmap, line, index, rowText) =>
