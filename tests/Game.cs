@@ -146,22 +146,27 @@ namespace NightmarePark.Tests
 			return text;
 		}
 
+		// The program's thread may open or close a form while the list is read; that read is tried again,
+		// so a box that is still open is never taken for closed.
 		private static Form MessageBox()
 		{
-			try
+			while (true)
 			{
-				foreach (Form form in Application.OpenForms)
+				try
 				{
-					if (form.GetType().Name == "MessageBoxForm")
+					foreach (Form form in Application.OpenForms)
 					{
-						return form;
+						if (form.GetType().Name == "MessageBoxForm")
+						{
+							return form;
+						}
 					}
+					return null;
+				}
+				catch (InvalidOperationException)
+				{
 				}
 			}
-			catch (InvalidOperationException)
-			{
-			}
-			return null;
 		}
 
 		private static string Text(Form box)
